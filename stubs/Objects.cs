@@ -75,6 +75,7 @@ namespace UnityEngine {
 			return found;
 		}
 		public T[] GetComponents<T>() where T : Component { return components.OfType<T>().ToArray(); }
+		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 
 		/// <summary>Finds an object of the scene by name; a name that the scene lacks gets a blank placeholder, once.</summary>
 		public static GameObject Find(string name) {
