@@ -79,8 +79,9 @@ namespace UnityEngine {
 
 		/// <summary>Finds an object of the scene by name; a name that the scene lacks gets a blank placeholder, once.</summary>
 		public static GameObject Find(string name) {
-			GameObject found = Engine.objects.Where(o => !o.destroyed && o.name == name)
-				.OrderBy(o => o.activeInHierarchy ? 0 : 1).FirstOrDefault();
+			GameObject found = null;
+			foreach (GameObject o in Engine.objects)
+				if (o.name == name && !o.destroyed && (found == null || (!found.activeInHierarchy && o.activeInHierarchy))) found = o;
 			if (found == null) {
 				found = new GameObject(name) { placeholder = true };
 				Engine.Log("placeholder made: " + name);
