@@ -15,6 +15,15 @@ public class TitleTests {
 	static bool Lit(string name) { return Launch.Script<Image>(name).enabled; }
 	static game_start_control Control() { return Launch.Script<game_start_control>(Title); }
 
+	/// <summary>A save file holding a torpedo stock (the pair "40"/"43"), and the save marker if asked.</summary>
+	static string SavedStock(int stock, bool marker) {
+		string save = Launch.NewSave();
+		Launch.Game(save);
+		PlayerPrefs.SetInt("40", stock); PlayerPrefs.SetInt("43", 6298 - stock);
+		if (marker) PlayerPrefs.SetString("check", "BOB_SAVEDATA_READY");
+		return save;
+	}
+
 	/// <summary>A save file holding what a first launch wrote after the given commands.</summary>
 	static string SavedAfter(params string[] commands) {
 		string save = Launch.NewSave();
@@ -31,11 +40,7 @@ public class TitleTests {
 		Assert.Contains("text_your_current_shells_number: 200", shown);
 		Assert.False(Active("button_CONTINUE"));
 
-		string save = Launch.NewSave();
-		Launch.Game(save);
-		PlayerPrefs.SetInt("40", 150); PlayerPrefs.SetInt("43", 6148);
-		PlayerPrefs.SetString("check", "BOB_SAVEDATA_READY");
-		Assert.Contains("text_your_current_shells_number: 150", Launch.Game(save).Show());
+		Assert.Contains("text_your_current_shells_number: 150", Launch.Game(SavedStock(150, true)).Show());
 		Assert.True(Active("button_CONTINUE"));
 	}
 
@@ -112,10 +117,7 @@ public class TitleTests {
 		Assert.Equal("BOB_SAVEDATA_READY", PlayerPrefs.GetString("check"));
 		Assert.Equal(20, PlayerPrefs.GetInt("140"));
 
-		string save = Launch.NewSave();
-		Launch.Game(save);
-		PlayerPrefs.SetInt("40", 20); PlayerPrefs.SetInt("43", 6278);
-		game = Launch.Game(save);
+		game = Launch.Game(SavedStock(20, false));
 		Press(game, "OnStartGame");
 		Assert.Equal(new[] { 20, 0 }, new[] { game_manager.gamegod_this_battle_houdan, game_manager.gamegod_total_houdan_stock });
 
@@ -216,10 +218,7 @@ public class TitleTests {
 
 	[Fact]
 	public void TheSecretNameOpensTheMagicWordsAndTheyTakeEffect() {
-		string save = Launch.NewSave();
-		Launch.Game(save);
-		PlayerPrefs.SetInt("40", 150); PlayerPrefs.SetInt("43", 6148);
-		PlayerPrefs.SetString("check", "BOB_SAVEDATA_READY");
+		string save = SavedStock(150, true);
 		Player game = Launch.Game(save);
 		Press(game, "OnNewGameButtonPush");
 		Press(game, "OnNewGameButtonOKPush");
