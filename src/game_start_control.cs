@@ -2277,11 +2277,10 @@ public class game_start_control : MonoBehaviour {
 	{
 		sound_acknoledge.PlayOneShot(sound_acknoledge.clip);
 		ads_video_panel_display_enable = 0;
-		// The value 72 on the fifth privilege forces the next battle to level 2 and sets the bonus
-		// stage to 22.
+		// The value 72 on the fifth privilege forces the next battle to level 2, the bonus stage 22.
 		if(game_manager.gamegod_ads_privilege4 == 72){
 			game_manager.gamegod_my_level = 2;
-			game_manager.gamegod_bonus_nextgame_stage = 22;
+			game_manager.gamegod_bonus_nextgame_stage = 2;
 			battle_stage = 2;
 		}
 

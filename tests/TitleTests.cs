@@ -189,7 +189,7 @@ public class TitleTests {
 		for (int i = 1; i <= 5; i++) Assert.True(Lit("Image_ads_privilege_green" + i));
 		Press(game, "OnReturnAdsDisplay");
 		Assert.Equal(10000f, At("Panel_ads_video").y);
-		Assert.Equal(22, game_manager.gamegod_bonus_nextgame_stage);
+		Assert.Equal(2, game_manager.gamegod_bonus_nextgame_stage);
 	}
 
 	[Fact]
