@@ -1,0 +1,81 @@
+using System.Linq;
+using GameHost;
+using RenriNia;
+using UnityEngine;
+using Xunit;
+
+public class DuelTests {
+	/// <summary>A saved game made by the game (new game, START), its stage set below 9 in the save, then
+	/// relaunched, continued and started: the duel in "main v0 r0".</summary>
+	static Player Duel(int ship = 0) {
+		string save = Launch.NewSave();
+		Player game = Launch.Game(save);
+		game.Do("press game_start_control OnNewGameStart");
+		if (ship == 1) { game.Do("toggle Toggle_myship_iowa on"); game.Do("wait 1.2"); }
+		game.Do("press game_start_control OnStartGame");
+		PlayerPrefs.SetInt("140", 0);
+		game = Launch.Game(save);
+		game.Do("press game_start_control OnContinueGameStart");
+		game.Do("press game_start_control OnStartGame");
+		game.Do("wait 0.1");
+		return game;
+	}
+
+	[Fact]
+	public void ContinuingASaveBelowStage9StartsTheDuelWithTheShipsChosen() {
+		var game = Duel(1);
+		ship_navigate me = Ship("myyamato"), enemy = Ship("enemyyamato");
+		Assert.Equal("main v0 r0", Engine.SceneName);
+		Assert.Equal(0, game_manager.gamegod_bonus_stage);
+		Assert.Equal(1, me.myship);
+		Assert.NotNull(me.transform.FindChild("prefab_iowa_mesh(Clone)"));
+		Assert.Equal(0.8f, me.houdan_initial_speed_factor);
+		Assert.Equal(0.7f, me.houdan_loading_time_factor);
+		Assert.Equal(game_manager.gamegod_enemyship_select, enemy.myship);
+		Assert.Contains("ui_text_HP: Opponent " + (enemy.myship == 0 ? "YAMATO" : "IOWA"), game.Show());
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	[Fact]
+	public void SticksAndOrdersSteerTheShipAndItsLampsRadarAndVoicesFollow() {
+		var game = Duel();
+		ship_navigate me = Ship("myyamato");
+		Vector3 from = me.transform.position;
+		float heading = me.transform.eulerAngles.y;
+		game.Do("axis Horizontal2 1");
+		game.Do("axis Vertical2 1");
+		game.Do("wait 5");
+		Assert.InRange(Mathf.DeltaAngle(heading, me.transform.eulerAngles.y), 5f, 20f);
+		Assert.Equal(10f, me.myship_forward_speed);
+		Assert.InRange(Vector3.Distance(from, me.transform.position), 30f, 50f);
+		Assert.True(me.ui_lamp_right_1.enabled && me.ui_lamp_right_2.enabled && !me.ui_lamp_left_1.enabled);
+		Assert.True(me.ui_lamp_front_3.enabled);
+		Assert.NotEmpty(me.sound_full_speed.played);
+		Vector3 radar = me.ui_map_myship.rectTransform.localPosition;
+		Assert.Equal(me.transform.position.x * 2f / 100f + 334f, radar.x, 2);
+		Assert.Equal(me.transform.position.z * 2f / 100f + 174f, radar.y, 2);
+		game.Do("axis Horizontal2 0");
+		game.Do("axis Vertical2 0");
+		game.Do("press myyamato OnMoveLeftTargetChange");
+		game.Do("press myyamato OnMoveLeftTargetChange");
+		Assert.Equal(-2, me.myship_steering);
+		Assert.True(me.ui_lamp_left_1.enabled && me.ui_lamp_left_2.enabled && !me.ui_lamp_right_1.enabled);
+		Assert.Equal(2, me.sound_port.played.Count);
+		game.Do("press myyamato OnMoveStopTargetChange");
+		Assert.Equal(1, me.myship_accel);
+		Assert.True(me.ui_lamp_front_1.enabled && !me.ui_lamp_front_2.enabled);
+		Assert.Single(me.sound_stop.played);
+		int half = me.sound_half_speed.played.Count;
+		game.Do("press myyamato OnMoveTargetChange");
+		Assert.Equal(2, me.myship_accel);
+		Assert.True(me.ui_lamp_front_2.enabled && !me.ui_lamp_front_3.enabled);
+		Assert.Equal(half + 1, me.sound_half_speed.played.Count);
+		game.Do("key t down");
+		game.Do("wait 0.04");
+		game.Do("key t up");
+		Assert.True(me.ui_lamp_right_1.enabled && !me.ui_lamp_left_1.enabled && !me.ui_lamp_front_1.enabled);
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	static ship_navigate Ship(string name) { return Launch.Script<ship_navigate>(name); }
+}
