@@ -77,5 +77,48 @@ public class DuelTests {
 		Assert.Equal(0, Engine.Errors);
 	}
 
+	[Fact]
+	public void AimedTurretsFireShellsThatHitOrSplashAndAreRecordedAndSalvoFiresThree() {
+		var game = Duel();
+		ship_navigate me = Ship("myyamato"), enemy = Ship("enemyyamato");
+		var master = Launch.Script<GameMaster>("GameMaster");
+		float angle = me.my_fire_angle, range = me.my_fire_distance;
+		game.Do("axis Horizontal 1");
+		game.Do("axis Vertical 1");
+		game.Do("wait 2");
+		game.Do("axis Horizontal 0");
+		game.Do("axis Vertical 0");
+		Assert.Equal(angle + 2f * 6f * 1.05f, me.my_fire_angle, 0);
+		Assert.Equal(range + 2f * 100f * 1.05f, me.my_fire_distance, 0);
+		game.Do("wait 13");
+		game.Do("press myyamato OnFireButton");
+		game.Do("wait 1.6");
+		Assert.Empty(MyShells());
+		game.Do("wait 0.2");
+		Assert.Equal(2, MyShells().Count);
+		Assert.Equal("10", GameObject.Find("ui_text_1st_battery").GetComponent<UnityEngine.UI.Text>().text);
+		// the computer's ship sails into the first shell's fall
+		enemy_houdan shell = MyShells()[0];
+		for (float y = 0f, was = -1f; !(y < was && y < 9f); was = y, y = shell.transform.position.y) game.Do("wait 0.04");
+		enemy.transform.position = new Vector3(shell.transform.position.x, 0f, shell.transform.position.z);
+		game.Do("wait 8");
+		Assert.Empty(MyShells());
+		Assert.Equal(2, master.houdan_data_pointer);
+		Assert.InRange(enemy.ship_HP, 0f, 99.9f);
+		Assert.Equal(enemy.ship_HP / 100f, GameObject.Find("Slider_enemy_HP").GetComponent<UnityEngine.UI.Slider>().value, 2);
+		Assert.EndsWith(": " + enemy.ship_HP.ToString("F0"), Launch.Script<UnityEngine.UI.Text>("ui_text_HP").text);
+		Assert.Contains(Engine.SceneObjects, o => o.name.StartsWith("prefab_water_pile"));
+		game.Do("press myyamato OnAllFireGun");
+		game.Do("wait 6");
+		game.Do("press myyamato OnFireButton");
+		game.Do("wait 1.8");
+		Assert.Equal(6, MyShells().Count);
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	static System.Collections.Generic.List<enemy_houdan> MyShells() {
+		return Engine.SceneObjects.Select(o => o.GetComponent<enemy_houdan>()).Where(h => h != null && h.myship_identify == 1).ToList();
+	}
+
 	static ship_navigate Ship(string name) { return Launch.Script<ship_navigate>(name); }
 }
