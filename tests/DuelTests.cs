@@ -116,8 +116,47 @@ public class DuelTests {
 		Assert.Equal(0, Engine.Errors);
 	}
 
-	static System.Collections.Generic.List<enemy_houdan> MyShells() {
-		return Engine.SceneObjects.Select(o => o.GetComponent<enemy_houdan>()).Where(h => h != null && h.myship_identify == 1).ToList();
+	[Fact]
+	public void TheComputerSailsItsTacticsFiresBackDamagesTurretsAndShipsRam() {
+		var game = Duel();
+		ship_navigate me = Ship("myyamato"), enemy = Ship("enemyyamato");
+		game.Do("wait 36");
+		Assert.Equal(1, enemy.enemy_fire_number);
+		Assert.NotEmpty(enemy.sound_enemy_fire.played);
+		// close in, this level's tactics turn it away (170 degrees off the bearing to the player)
+		float bearing = Quaternion.LookRotation(me.transform.position - enemy.transform.position).eulerAngles.y;
+		Assert.InRange(Mathf.Abs(Mathf.DeltaAngle(bearing, enemy.transform.eulerAngles.y)), 120f, 180f);
+		enemy_houdan shell = Shells(0)[0];
+		for (float y = 0f, was = -1f; !(y < was && y < 9f); was = y, y = shell.transform.position.y) game.Do("wait 0.04");
+		me.transform.position = new Vector3(shell.transform.position.x, 0f, shell.transform.position.z);
+		game.Do("wait 0.2");
+		Assert.InRange(me.ship_HP, 0f, 99.9f);
+		Assert.Equal(me.ship_HP / 100f, GameObject.Find("Slider_my_HP").GetComponent<UnityEngine.UI.Slider>().value, 2);
+		// heavy hits (more than 10 HP each) until a turret is knocked out
+		string[] batteries = { "ui_text_1st_battery", "ui_text_2nd_battery", "ui_text_3rd_battery" };
+		for (int i = 0; i < 100 && me.canon_houtou_ship_status == 0; i++) {
+			me.ship_prior_HP = 100f;
+			me.ship_HP = 89f;
+			game.Do("wait 0.04");
+		}
+		game.Do("wait 0.04");
+		Assert.Contains(batteries, b => GameObject.Find(b).GetComponent<UnityEngine.UI.Text>().text == "Fail");
+		// the computer's ship lies broadside 70 m ahead of the player's bow
+		float hp = me.ship_HP;
+		enemy.transform.position = me.transform.position + me.transform.forward * 70f;
+		enemy.transform.rotation = Quaternion.Euler(0f, me.transform.eulerAngles.y + 90f, 0f);
+		game.Do("wait 0.1");
+		Assert.Equal(0.1f, me.ship_screw_factor);
+		Assert.Equal(0.1f, enemy.ship_screw_factor);
+		Assert.True(me.ship_HP < hp && enemy.ship_HP <= 50f);
+		Assert.NotEmpty(enemy.sound_big_explosion.played);
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	static System.Collections.Generic.List<enemy_houdan> MyShells() { return Shells(1); }
+
+	static System.Collections.Generic.List<enemy_houdan> Shells(int side) {
+		return Engine.SceneObjects.Select(o => o.GetComponent<enemy_houdan>()).Where(h => h != null && h.myship_identify == side).ToList();
 	}
 
 	static ship_navigate Ship(string name) { return Launch.Script<ship_navigate>(name); }
