@@ -613,7 +613,7 @@ public class GameMaster : MonoBehaviour {
 					game_manager.gamegod_lastgame_result += 1;
 					game_manager.gamegod_accumlated_my_level += (game_manager.gamegod_my_level+1);
 				}
-				else if(my_hp_point==enemy_hp_point||(final_myship_HP<=0.0f&&final_enemyship_HP<=0.0f)){
+				else if((my_hp_point==enemy_hp_point&&final_myship_HP>0.0f)||(final_myship_HP<=0.0f&&final_enemyship_HP<=0.0f)){
 					my_win_point = 0;
 					if(game_manager.gamegod_current_stage_level==0||(final_myship_HP<=0.0f&&final_enemyship_HP<=0.0f)){
 						ui_text_gameresult.text = "Draw";

@@ -7,11 +7,17 @@ using Xunit;
 public class DuelTests {
 	/// <summary>A saved game made by the game (new game, START), its stage set below 9 in the save, then
 	/// relaunched, continued and started: the duel in "main v0 r0".</summary>
-	static Player Duel(int ship = 0) {
+	static Player Duel(int ship = 0, string magicWord = null) {
 		string save = Launch.NewSave();
 		Player game = Launch.Game(save);
 		game.Do("press game_start_control OnNewGameStart");
 		if (ship == 1) { game.Do("toggle Toggle_myship_iowa on"); game.Do("wait 1.2"); }
+		if (magicWord != null) {
+			game.Do("type InputField_NAMEINPUT 72sdo89xqsspioy8");
+			game.Do("wait 1.2");
+			game.Do("type InputField_magicword " + magicWord);
+			game.Do("wait 1.2");
+		}
 		game.Do("press game_start_control OnStartGame");
 		PlayerPrefs.SetInt("140", 0);
 		game = Launch.Game(save);
@@ -151,6 +157,64 @@ public class DuelTests {
 		Assert.True(me.ship_HP < hp && enemy.ship_HP <= 50f);
 		Assert.NotEmpty(enemy.sound_big_explosion.played);
 		Assert.Equal(0, Engine.Errors);
+	}
+
+	[Fact]
+	public void ASunkShipOrTimeUpEndsTheBattleWithMapResultAndCareerThenTheTitleRaisesTheLevel() {
+		var game = Duel();
+		ship_navigate enemy = Ship("enemyyamato");
+		GameMaster master = Launch.Script<GameMaster>("GameMaster"), master2 = Launch.Script<GameMaster>("GameMaster2");
+		game.Do("wait 3");
+		enemy.ship_HP = 0f;
+		float depth = enemy.transform.position.y;
+		game.Do("wait 2");
+		Assert.InRange(depth - enemy.transform.position.y, 0.15f, 0.25f);
+		Assert.Equal("Opponent Ship Sunk!!", enemy.ui_text_enemyship_sunk.text);
+		// the referees' clocks three seconds before time up
+		master.game_time_step = master2.game_time_step = 497;
+		game.Do("wait 4");
+		Assert.Equal(1, master.game_time_up);
+		LineRenderer track = master.GetComponent<LineRenderer>();
+		Assert.True(track.enabled);
+		Assert.Equal(8, track.positions.Length);
+		Assert.Equal(2, Engine.SceneObjects.Count(o => o.name == "prefab_chinbotu_panel(Clone)"));
+		Assert.Equal(4, Engine.SceneObjects.Count(o => o.name == "prefab_myship_panel(Clone)"));
+		string shown = game.Show();
+		Assert.Contains("ui_text_gametime: 0", shown);
+		Assert.Contains("ui_text_mystatistics: Your Result  |  Fire Number= 1", shown);
+		Assert.Contains("ui_text_enemystatistics: Opponent Result", shown);
+		Assert.Contains("ui_text_gameresult: You Win\n", shown);
+		Assert.Contains("ui_text_mywinpoint: Your Win Point = 10 |  bonus_point = 5", shown);
+		Assert.Equal(new[] { 1, 1, 1, 1, 101 }, new[] { game_manager.gamegod_game_num, game_manager.gamegod_win_num,
+			game_manager.gamegod_kowin_num, game_manager.gamegod_s0_game_num, game_manager.gamegod_lastgame_result });
+		game.Do("wait 178");
+		Assert.Equal("main v0 r0", Engine.SceneName);
+		game.Do("wait 2");
+		Assert.Equal("end v0 r0", Engine.SceneName);
+		game.Do("load start v0 r0");
+		game.Do("wait 1.5");
+		Assert.Equal(1, game_manager.gamegod_my_level);
+		shown = game.Show();
+		Assert.Contains("Text_historical_data:  1: 1.00", shown);
+		Assert.Contains("Battle Stage = 1", shown);
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	[Fact]
+	public void ASunkPlayerAgainstAnEnemyUnder20HpLoses() {
+		var game = Duel(0, "short");
+		ship_navigate me = Ship("myyamato");
+		Ship("enemyyamato").ship_HP = 15f;
+		game.Do("wait 36");
+		enemy_houdan shell = Shells(0)[0];
+		for (float y = 0f, was = -1f; !(y < was && y < 9f); was = y, y = shell.transform.position.y) game.Do("wait 0.04");
+		me.transform.position = new Vector3(shell.transform.position.x, 0f, shell.transform.position.z);
+		game.Do("wait 0.2");
+		Assert.True(me.ship_HP < 0f);
+		game.Do("wait " + (61f - Time.time));
+		Assert.Equal("You Lose", Launch.Script<GameMaster>("GameMaster").ui_text_gameresult.text);
+		Assert.Equal(new[] { 1, 1, 0, -1 }, new[] { game_manager.gamegod_lose_num, game_manager.gamegod_kolose_num,
+			game_manager.gamegod_draw_num, game_manager.gamegod_lastgame_result });
 	}
 
 	static System.Collections.Generic.List<enemy_houdan> MyShells() { return Shells(1); }
