@@ -217,6 +217,37 @@ public class DuelTests {
 			game_manager.gamegod_draw_num, game_manager.gamegod_lastgame_result });
 	}
 
+	[Fact]
+	public void TheCameraFollowsFliesWithTheShellShowsImpactsAndAnswersItsButtonsAndKeys() {
+		var game = Duel();
+		ship_navigate me = Ship("myyamato"), enemy = Ship("enemyyamato");
+		var cam = Launch.Script<CameraControl>("Main Camera");
+		Transform view = cam.transform;
+		Assert.Equal(2, cam.camera_mode);
+		Assert.InRange(Vector3.Distance(view.position, me.transform.position), 40f, 140f);
+		Assert.Equal(1f, Vector3.Dot(view.forward, (me.g_fire_target.transform.position - view.position).normalized), 3);
+		game.Do("wait 15");
+		game.Do("press myyamato OnFireButton");
+		game.Do("wait 2.8");
+		Assert.Equal(3, cam.camera_mode);
+		Vector3 from = view.position;
+		float y;
+		game.Do("wait 1");
+		Assert.InRange(Vector3.Distance(from, view.position), 95f, 105f);
+		Assert.True(view.position.y > from.y && Vector3.Distance(view.position, cam.initial_fire_target_position) < Vector3.Distance(from, cam.initial_fire_target_position) - 90f);
+		game.Do("wait 12");
+		Assert.Equal(2, cam.camera_mode);
+		// the computer's shot falls near the player's ship
+		enemy.myship_chakudan_view_enable = 1;
+		game.Do("wait 0.1");
+		enemy.myship_chakudan_view_enable = 0;
+		Assert.Equal(10, cam.camera_mode);
+		Assert.InRange(Camera.main.fieldOfView, 10f, 20f);
+		game.Do("wait 5");
+		Assert.Equal(2, cam.camera_mode);
+		game.Do("press Main\u0020Camera OnZoomButton");
+	}
+
 	static System.Collections.Generic.List<enemy_houdan> MyShells() { return Shells(1); }
 
 	static System.Collections.Generic.List<enemy_houdan> Shells(int side) {
