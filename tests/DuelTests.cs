@@ -35,8 +35,8 @@ public class DuelTests {
 		Assert.Equal(0, game_manager.gamegod_bonus_stage);
 		Assert.Equal(1, me.myship);
 		Assert.NotNull(me.transform.FindChild("prefab_iowa_mesh(Clone)"));
-		Assert.Equal(0.8f, me.houdan_initial_speed_factor);
-		Assert.Equal(0.7f, me.houdan_loading_time_factor);
+		Assert.Equal(new[] { 10f, 0.8f, 0.8f, 0.8f, 0.7f }, new[] { me.move_speed_max, me.houdan_initial_speed_factor,
+			me.houdan_energy_factor, me.armor_strength_factor, me.houdan_loading_time_factor });
 		Assert.Equal(game_manager.gamegod_enemyship_select, enemy.myship);
 		Assert.Contains("ui_text_HP: Opponent " + (enemy.myship == 0 ? "YAMATO" : "IOWA"), game.Show());
 		Assert.Equal(0, Engine.Errors);
@@ -46,6 +46,7 @@ public class DuelTests {
 	public void SticksAndOrdersSteerTheShipAndItsLampsRadarAndVoicesFollow() {
 		var game = Duel();
 		ship_navigate me = Ship("myyamato");
+		Assert.NotNull(me.transform.FindChild("prefab_yamato_mesh(Clone)"));
 		Vector3 from = me.transform.position;
 		float heading = me.transform.eulerAngles.y;
 		game.Do("axis Horizontal2 1");
