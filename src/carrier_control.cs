@@ -895,8 +895,7 @@ public class carrier_control : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Checks whether this ship rams others. It uses carrier_collision_check_scan, which this file
-	/// never advances from 0, so as shown only slot 0 is tested.
+	/// Checks whether this ship rams others. It uses carrier_collision_check_scan.
 	/// </summary>
 	void carrier_collision_check()
 	{
@@ -1189,6 +1188,11 @@ public class carrier_control : MonoBehaviour
 			}
 		}
 		// crash_with_terrain !!!!
+		
+		carrier_collision_check_scan ++;
+		if(carrier_collision_check_scan > 8) {
+			carrier_collision_check_scan = 0;
+		}
 	
 	}
 	
