@@ -20,6 +20,7 @@ namespace GameHost {
 				carrier.transform.position = new Vector3(-400f - 160f * i, 0f, 600f + 120f * (i % 3));
 				carrier.GetComponent<carrier_control>().prefab_houdan = Prefab("prefab_houdan", typeof(enemy_houdan));
 				carrier.GetComponent<carrier_control>().prefab_headge_hock = Prefab("prefab_headge_hock", typeof(headgehock_control));
+				foreach (AudioSource sound in carrier.GetComponents<AudioSource>()) sound.clip = new AudioClip { length = 2f };  // explosion, sonar ping
 				scripted.Add(carrier);
 			}
 			foreach (string name in new[] { "GameMaster", "GameMaster2" }) {

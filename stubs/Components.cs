@@ -6,7 +6,7 @@ using System.Linq;
 namespace UnityEngine {
 	public class Material : Object { }
 	public class Sprite : Object { }
-	public class AudioClip : Object { }
+	public class AudioClip : Object { public float length; }
 
 	public enum FogMode { Linear = 1, Exponential, ExponentialSquared }
 
@@ -31,12 +31,18 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
-		public bool isPlaying;
+		bool playing;
+		float oneShotEnd;
+		/// <summary>True while played, or while a one-shot clip lasts (its length in game time).</summary>
+		public bool isPlaying { get { return playing || Time.time < oneShotEnd; } }
 		/// <summary>The clips played so far, for the host to tell.</summary>
 		public readonly List<AudioClip> played = new List<AudioClip>();
-		public void Play() { isPlaying = true; played.Add(clip); }
-		public void PlayOneShot(AudioClip c) { played.Add(c); }
-		public void Stop() { isPlaying = false; }
+		public void Play() { playing = true; played.Add(clip); }
+		public void PlayOneShot(AudioClip c) {
+			played.Add(c);
+			if (c != null) oneShotEnd = System.Math.Max(oneShotEnd, Time.time + c.length);
+		}
+		public void Stop() { playing = false; oneShotEnd = 0f; }
 	}
 
 	public class LineRenderer : Behaviour {

@@ -1,0 +1,112 @@
+using System.Linq;
+using GameHost;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class SubmarineTests {
+	static Player Stage(string button = "OnStartGame", int ship = 0) {
+		var game = Launch.Game();
+		Launch.Script<game_start_control>("game_start_control").myship_select = ship;
+		game.Do("press game_start_control " + button);
+		game.Wait(1f);
+		return game;
+	}
+	static ship_navigate Sub() { return Launch.Script<ship_navigate>("myyamato"); }
+	static carrier_control Ship(int n) { return Launch.Script<carrier_control>("enemy_carrier_" + n); }
+	static bool Lit(string text) { return Launch.Script<Text>(text).enabled; }
+	/// <summary>Puts a fleet ship at an offset from the submarine, on the water, heading along dir.</summary>
+	static void Place(carrier_control ship, float ahead, float right, Vector3 dir) {
+		Transform s = Sub().transform;
+		ship.transform.position = Vector3.Scale(s.position + s.forward * ahead + s.right * right, new Vector3(1f, 0f, 1f));
+		ship.transform.LookAt(ship.transform.position + dir);
+	}
+
+	[Fact]
+	public void StartAndBonusButtonLoadTheLevelsFleetAndTheChosenSubmarine() {
+		Stage();
+		Assert.Equal("main v0 r0", Engine.SceneName);
+		Assert.Equal(20, game_manager.gamegod_bonus_stage);
+		Assert.Equal(new[] { 1, 0, 0, 0, 0, 1, 0, 0 }, game_manager.gamegod_carrier_enable);
+		for (int n = 1; n <= 8; n++)
+			Assert.Equal(n == 1 || n == 6, Ship(n).transform.position.x < 0f);
+		Assert.True(GameObject.Find("enemyyamato").transform.position.y < -9000f);
+		Assert.StartsWith("prefab_germ_submarine", Sub().g_my_ship_mesh.name);
+		Assert.Equal(0, Engine.Errors);
+
+		game_manager.gamegod_ticket_to_bonus_stage = 1;
+		Stage("On_Bonus_Stage1_start", 1);
+		Assert.Equal("bonus_battle_1", Engine.SceneName);
+		Assert.StartsWith("prefab_us_submarine", Sub().g_my_ship_mesh.name);
+		Assert.True(Ship(6).transform.position.x < 0f && Ship(2).transform.position.x >= 20000f);
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	[Fact]
+	public void SteerAndDive() {
+		var game = Stage();
+		var sub = Sub();
+		Vector3 from = sub.transform.position;
+		float heading = sub.transform.eulerAngles.y;
+		game.Do("axis Vertical2 1"); game.Do("axis Horizontal2 1"); game.Do("axis Vertical -1");
+		game.Wait(10f);
+		Assert.True(Vector3.Distance(from, sub.transform.position) > 50f);
+		Assert.True(Mathf.DeltaAngle(heading, sub.transform.eulerAngles.y) > 10f);
+		Assert.Equal(2, sub.submarine_depth_mode);
+		Assert.True(sub.transform.position.y < -13f);
+		Assert.Contains("ui_text_firelength: " + sub.submarine_depth.ToString("F1") + " m", game.Do("show"));
+		Assert.True(Lit("Text_detect_alarm"));  // running fast gives it away
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	[Fact]
+	public void TorpedoesFromBowAndSternHitSinkOrWarnTooClose() {
+		var game = Stage();
+		var sub = Sub();
+		Place(Ship(1), 100f, 0f, -sub.transform.right);
+		Place(Ship(6), -100f, 0f, sub.transform.right);
+		Ship(6).carrier_HP = 1f;
+		game.Do("press myyamato OnFireTorpedo");
+		game.Do("press myyamato OnFireBackTorpedo");
+		Assert.Equal(30, sub.total_torpedo_number);
+		Assert.Equal(2, Engine.SceneObjects.Count(o => o.GetComponent<topedo_control>() != null));
+		game.Wait(10f);
+		Assert.True(Ship(1).carrier_HP < 100f);
+		Assert.Contains("Slider_carrier_0 (slider): " + (Ship(1).carrier_HP / 100f).ToString("0.##"), game.Do("show"));
+		Assert.True(Ship(6).carrier_HP <= 0f && Ship(6).transform.position.y < 0f);
+		Assert.False(Lit("Text_shortrange_alarm"));
+		Place(Ship(1), 25f, 0f, -sub.transform.right);
+		game.Do("press myyamato OnFireTorpedo");
+		game.Wait(1f);
+		Assert.True(Lit("Text_shortrange_alarm"));
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	[Fact]
+	public void TheFleetSailsHuntsShellsAndRams() {
+		var game = Stage();
+		var sub = Sub(); var carrier = Ship(1); var destroyer = Ship(6);
+		Vector3 start = carrier.transform.position;
+		sub.transform.position = destroyer.transform.position + new Vector3(0f, 0f, -250f);
+		carrier.canon_fire_timer = 1f;
+		game.Do("press myyamato OnFireBackTorpedo");  // the fleet hears it
+		int hedgehogs = 0, shells = 0;
+		for (int i = 0; i < 40 && sub.ship_HP >= 100f; i++) {
+			game.Wait(1f);
+			hedgehogs = System.Math.Max(hedgehogs, Engine.SceneObjects.Count(o => o.GetComponent<headgehock_control>() != null));
+			shells = System.Math.Max(shells, Engine.SceneObjects.Count(o => o.GetComponent<enemy_houdan>() != null));
+		}
+		Assert.True(Vector3.Distance(start, carrier.transform.position) > 50f);
+		Assert.True(hedgehogs > 0 && shells > 0);
+		Assert.True(sub.ship_HP < 100f);
+		Assert.True(Lit("Text_detect_alarm"));
+		// the carrier (slot 0) steers into the destroyer's side (slot 5): only a full scan finds it
+		Transform d = destroyer.transform;
+		carrier.transform.position = d.position + d.right * 70f + d.forward * 50f;
+		carrier.transform.LookAt(carrier.transform.position - d.right);
+		float hp = destroyer.carrier_HP;
+		game.Wait(1f);
+		Assert.True(destroyer.carrier_HP < hp);
+		Assert.Equal(0, Engine.Errors);
+	}
+}
