@@ -30,7 +30,7 @@ namespace GameHost {
 			if (w.Length == 0 || w[0].StartsWith("#")) return "";
 			string rest(int i) { return string.Join(" ", w.Skip(i)); }
 			switch (w[0]) {
-				case "press": Press(w[1], w[2]); break;
+				case "press": Press(string.Join(" ", w.Skip(1).Take(w.Length - 2)), w[w.Length - 1]); break;  // names may hold spaces
 				case "type": Object<InputField>(w[1]).text = rest(2); break;
 				case "toggle": Object<Toggle>(w[1]).isOn = w[2] == "on"; break;
 				case "key":

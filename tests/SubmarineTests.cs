@@ -109,4 +109,63 @@ public class SubmarineTests {
 		Assert.True(destroyer.carrier_HP < hp);
 		Assert.Equal(0, Engine.Errors);
 	}
+
+	[Fact]
+	public void TheEndShowsTheResultAndTheTitleTheNextLevelAndRefund() {
+		var game = Launch.Game();
+		game.Wait(1.5f);
+		game.Do("type InputField_NAMEINPUT 72sdo89xqsspioy8");
+		game.Wait(1.2f);
+		game.Do("type InputField_magicword debug");
+		game.Wait(1.2f);
+		game.Do("press game_start_control OnStartGame");
+		game.Wait(1f);
+		game.Do("press myyamato OnMagicWIN");
+		game.Wait(11f);
+		string shown = game.Do("show");
+		Assert.Contains("YOUR PERFECT VICTORY!!", shown);
+		Assert.Contains("YOUR BONUS TORPEDO FROM THIS BATTLE =  14", shown);
+		Assert.Contains("LEVEL1 BATTLE NUMBER = 0  , LEVEL1 BATTLE WIN NUMBER = 1", shown);
+		game.Do("press myyamato OnGotoMainMenu_from_Bonus_panel");
+		game.Wait(1f);
+		shown = game.Do("show");
+		Assert.Equal("start v0 r0", Engine.SceneName);
+		Assert.Contains("LEVEL = 2", shown);
+		Assert.Contains("Stocked Torpedos: 214", shown);  // 168 + 32 back + 14 won
+
+		game.Do("press game_start_control OnStartGame");
+		game.Wait(1f);
+		game.Do("press myyamato OnMagicLOSE");
+		game.Wait(2f);
+		Assert.Contains("Your Ship Sunk!!", game.Do("show"));
+		game.Do("press myyamato OnGameTimeOver");
+		Assert.Contains("YOU LOSE THIS BATTLE!!", game.Do("show"));
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	[Fact]
+	public void TheCameraFollowsAndWatches() {
+		var game = Stage();
+		Transform cam = Camera.main.transform, sub = Sub().transform;
+		var control = Launch.Script<RenriNia.CameraControl>("Main Camera");
+		game.Wait(5f);
+		Assert.True(Vector3.Distance(cam.position, sub.position) < 40f);
+		game.Do("press Main Camera OnZoomButton");
+		game.Wait(1f);
+		Assert.Equal(15f, Camera.main.fieldOfView);
+		game.Do("press myyamato OnFireTorpedo");
+		game.Do("press Main Camera OnWatchFrontTorpedo");
+		game.Wait(1f);
+		Assert.Equal(18, control.camera_mode);
+		Assert.True(cam.position.y < 0f);  // beside the boat, below the water
+		game.Do("press Main Camera OffWatchFrontTorpedo");
+		game.Wait(5f);
+		Assert.Equal(2, control.camera_mode);
+		float y = cam.position.y;
+		game.Do("key q down");
+		game.Wait(1f);
+		Assert.True(cam.position.y > y);
+		Assert.True(Vector3.Distance(cam.position, sub.position) < 40f);
+		Assert.Equal(0, Engine.Errors);
+	}
 }
