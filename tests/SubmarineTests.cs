@@ -83,23 +83,27 @@ public class SubmarineTests {
 	}
 
 	[Fact]
-	public void TheFleetSailsHuntsShellsAndRams() {
+	public void TheFleetSailsShellsHuntsBySonarAndRams() {
 		var game = Stage();
 		var sub = Sub(); var carrier = Ship(1); var destroyer = Ship(6);
+		Transform marker = GameObject.Find("my_yamato_detect_object").transform;
 		Vector3 start = carrier.transform.position;
-		sub.transform.position = destroyer.transform.position + new Vector3(0f, 0f, -250f);
+		sub.transform.position = destroyer.transform.position - 250f * destroyer.transform.forward;
 		carrier.canon_fire_timer = 1f;
-		game.Do("press myyamato OnFireBackTorpedo");  // the fleet hears it
-		int hedgehogs = 0, shells = 0;
-		for (int i = 0; i < 40 && sub.ship_HP >= 100f; i++) {
-			game.Wait(1f);
-			hedgehogs = System.Math.Max(hedgehogs, Engine.SceneObjects.Count(o => o.GetComponent<headgehock_control>() != null));
-			shells = System.Math.Max(shells, Engine.SceneObjects.Count(o => o.GetComponent<enemy_houdan>() != null));
-		}
+		game.Wait(21.5f);  // no shelling in the first 20 s
+		Assert.Contains(Engine.SceneObjects, o => o.GetComponent<enemy_houdan>() != null);
 		Assert.True(Vector3.Distance(start, carrier.transform.position) > 50f);
-		Assert.True(hedgehogs > 0 && shells > 0);
+		// dive near the destroyer and fire: the fleet hears it and the destroyer hunts by sonar
+		sub.transform.position = destroyer.transform.position - 250f * destroyer.transform.forward;
+		game.Do("axis Vertical -1");
+		game.Do("press myyamato OnFireBackTorpedo");
+		game.Wait(3f);
+		game.Do("axis Vertical 0");
+		for (int i = 0; i < 40 && marker.position.y > -3f; i++) game.Wait(1f);
+		Assert.True(marker.position.y < -3f && Lit("Text_detect_alarm"));  // a fix of the boat at depth
+		for (int i = 0; i < 20 && sub.ship_HP >= 100f; i++) game.Wait(1f);  // the hedgehogs come down
 		Assert.True(sub.ship_HP < 100f);
-		Assert.True(Lit("Text_detect_alarm"));
+		Assert.Contains(Engine.SceneObjects, o => o.GetComponent<headgehock_control>() != null);
 		// the carrier (slot 0) steers into the destroyer's side (slot 5): only a full scan finds it
 		Transform d = destroyer.transform;
 		carrier.transform.position = d.position + d.right * 70f + d.forward * 50f;
