@@ -85,20 +85,22 @@ namespace GameHost {
 			}
 		}
 
-		/// <summary>Fields that the scene would wire and no script sets get blanks: art prefabs, UI elements,
-		/// sounds and materials, one per field name, shared as one scene element would be.</summary>
+		/// <summary>Fields that the scene would wire and no script sets get blanks: art prefabs and materials,
+		/// one per field name; UI elements and sounds, one per field name of each top object (its parts share
+		/// them), named "object.field".</summary>
 		static void FillBlanks(GameObject go) {
 			foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>())
 				foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
 					if (f.GetValue(script) != null || f.DeclaringType.Assembly != typeof(ship_navigate).Assembly) continue;
+					bool element = typeof(Component).IsAssignableFrom(f.FieldType) && f.FieldType.Assembly == typeof(GameObject).Assembly;
+					string key = element ? go.transform.root.name + "." + f.Name : f.Name;
 					Object blank;
-					if (!blanks.TryGetValue(f.Name, out blank)) {
+					if (!blanks.TryGetValue(key, out blank)) {
 						if (f.FieldType == typeof(GameObject) && f.Name.StartsWith("prefab_")) blank = Prefab(f.Name);
-						else if (typeof(Component).IsAssignableFrom(f.FieldType) && f.FieldType.Assembly == typeof(GameObject).Assembly)
-							blank = Make(f.Name, f.FieldType).GetComponent(f.FieldType);
+						else if (element) blank = Make(key, f.FieldType).GetComponent(f.FieldType);
 						else if (f.FieldType == typeof(Material)) blank = new Material();
 						else continue;
-						blanks[f.Name] = blank;
+						blanks[key] = blank;
 					}
 					f.SetValue(script, blank);
 					wired.Add((script, f, blank));

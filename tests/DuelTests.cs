@@ -38,7 +38,7 @@ public class DuelTests {
 		Assert.Equal(new[] { 10f, 0.8f, 0.8f, 0.8f, 0.7f }, new[] { me.move_speed_max, me.houdan_initial_speed_factor,
 			me.houdan_energy_factor, me.armor_strength_factor, me.houdan_loading_time_factor });
 		Assert.Equal(game_manager.gamegod_enemyship_select, enemy.myship);
-		Assert.Contains("ui_text_HP: Opponent " + (enemy.myship == 0 ? "YAMATO" : "IOWA"), game.Show());
+		Assert.Contains("enemyyamato.ui_text_HP: Opponent " + (enemy.myship == 0 ? "YAMATO" : "IOWA"), game.Show());
 		Assert.Equal(0, Engine.Errors);
 	}
 
@@ -103,7 +103,7 @@ public class DuelTests {
 		Assert.Empty(MyShells());
 		game.Do("wait 0.2");
 		Assert.Equal(2, MyShells().Count);
-		Assert.Equal("10", GameObject.Find("ui_text_1st_battery").GetComponent<UnityEngine.UI.Text>().text);
+		Assert.Equal("10", GameObject.Find("myyamato.ui_text_1st_battery").GetComponent<UnityEngine.UI.Text>().text);
 		// the computer's ship sails into the first shell's fall
 		enemy_houdan shell = MyShells()[0];
 		for (float y = 0f, was = -1f; !(y < was && y < 9f); was = y, y = shell.transform.position.y) game.Do("wait 0.04");
@@ -113,7 +113,7 @@ public class DuelTests {
 		Assert.Equal(2, master.houdan_data_pointer);
 		Assert.InRange(enemy.ship_HP, 0f, 99.9f);
 		Assert.Equal(enemy.ship_HP / 100f, GameObject.Find("Slider_enemy_HP").GetComponent<UnityEngine.UI.Slider>().value, 2);
-		Assert.EndsWith(": " + enemy.ship_HP.ToString("F0"), Launch.Script<UnityEngine.UI.Text>("ui_text_HP").text);
+		Assert.EndsWith(": " + enemy.ship_HP.ToString("F0"), Launch.Script<UnityEngine.UI.Text>("enemyyamato.ui_text_HP").text);
 		Assert.Contains(Engine.SceneObjects, o => o.name.StartsWith("prefab_water_pile"));
 		game.Do("press myyamato OnAllFireGun");
 		game.Do("wait 6");
@@ -140,7 +140,7 @@ public class DuelTests {
 		Assert.InRange(me.ship_HP, 0f, 99.9f);
 		Assert.Equal(me.ship_HP / 100f, GameObject.Find("Slider_my_HP").GetComponent<UnityEngine.UI.Slider>().value, 2);
 		// heavy hits (more than 10 HP each) until a turret is knocked out
-		string[] batteries = { "ui_text_1st_battery", "ui_text_2nd_battery", "ui_text_3rd_battery" };
+		string[] batteries = { "myyamato.ui_text_1st_battery", "myyamato.ui_text_2nd_battery", "myyamato.ui_text_3rd_battery" };
 		for (int i = 0; i < 100 && me.canon_houtou_ship_status == 0; i++) {
 			me.ship_prior_HP = 100f;
 			me.ship_HP = 89f;
@@ -181,11 +181,11 @@ public class DuelTests {
 		Assert.Equal(2, Engine.SceneObjects.Count(o => o.name == "prefab_chinbotu_panel(Clone)"));
 		Assert.Equal(4, Engine.SceneObjects.Count(o => o.name == "prefab_myship_panel(Clone)"));
 		string shown = game.Show();
-		Assert.Contains("ui_text_gametime: 0", shown);
-		Assert.Contains("ui_text_mystatistics: Your Result  |  Fire Number= 1", shown);
-		Assert.Contains("ui_text_enemystatistics: Opponent Result", shown);
-		Assert.Contains("ui_text_gameresult: You Win\n", shown);
-		Assert.Contains("ui_text_mywinpoint: Your Win Point = 10 |  bonus_point = 5", shown);
+		Assert.Contains("GameMaster.ui_text_gametime: 0", shown);
+		Assert.Contains("GameMaster.ui_text_mystatistics: Your Result  |  Fire Number= 1", shown);
+		Assert.Contains("GameMaster.ui_text_enemystatistics: Opponent Result", shown);
+		Assert.Contains("GameMaster.ui_text_gameresult: You Win\n", shown);
+		Assert.Contains("GameMaster.ui_text_mywinpoint: Your Win Point = 10 |  bonus_point = 5", shown);
 		Assert.Equal(new[] { 1, 1, 1, 1, 101 }, new[] { game_manager.gamegod_game_num, game_manager.gamegod_win_num,
 			game_manager.gamegod_kowin_num, game_manager.gamegod_s0_game_num, game_manager.gamegod_lastgame_result });
 		game.Do("wait 178");

@@ -54,7 +54,7 @@ public class SubmarineTests {
 		Assert.True(Mathf.DeltaAngle(heading, sub.transform.eulerAngles.y) > 10f);
 		Assert.Equal(2, sub.submarine_depth_mode);
 		Assert.True(sub.transform.position.y < -13f);
-		Assert.Contains("ui_text_firelength: " + sub.submarine_depth.ToString("F1") + " m", game.Do("show"));
+		Assert.Contains("myyamato.ui_text_firelength: " + sub.submarine_depth.ToString("F1") + " m", game.Do("show"));
 		Assert.True(Lit("Text_detect_alarm"));  // running fast gives it away
 		Assert.Equal(0, Engine.Errors);
 	}
