@@ -72,10 +72,20 @@ namespace UnityEngine {
 
 		internal static void AwakeAll() {
 			if (building) return;
-			foreach (GameObject go in objects.ToList())
-				if (go.activeInHierarchy && !go.destroyed)
-					foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
-						if (!b.awoken) { b.awoken = true; Send(b, "Awake"); }
+			foreach (GameObject go in objects.ToList()) Awake(go);
+		}
+
+		/// <summary>Awake for the scripts of an active object that have not had it yet.</summary>
+		internal static void Awake(GameObject go) {
+			if (building || !go.activeInHierarchy || go.destroyed) return;
+			foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
+				if (!b.awoken) { b.awoken = true; Send(b, "Awake"); }
+		}
+
+		/// <summary>Awake for an object that became active and for its children.</summary>
+		internal static void AwakeTree(GameObject go) {
+			Awake(go);
+			foreach (Transform child in go.transform.children.ToList()) AwakeTree(child.gameObject);
 		}
 
 		static void Send(MonoBehaviour b, string message) {
@@ -115,7 +125,7 @@ namespace UnityEngine {
 			copy.transform.rotation = rotation;
 			foreach (var pair in map.ToList())
 				if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
-			AwakeAll();
+			AwakeTree(copy);
 			return map[original];
 		}
 

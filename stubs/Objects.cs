@@ -58,14 +58,14 @@ namespace UnityEngine {
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public void SetActive(bool value) { active = value; if (value && inScene) Engine.AwakeAll(); }
+		public void SetActive(bool value) { active = value; if (value && inScene) Engine.AwakeTree(this); }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type) {
 			Component c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
-			if (inScene && !Engine.building) Engine.AwakeAll();
+			if (inScene) Engine.Awake(this);
 			return c;
 		}
 		public T GetComponent<T>() where T : Component {
