@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using UnityStandardAssets.CrossPlatformInput;
 
@@ -12,7 +13,8 @@ namespace GameHost {
 	public class Player {
 		public const string Help =
 			"commands: press OBJECT HANDLER | type INPUTFIELD TEXT | toggle TOGGLE on|off | key KEY down|up |\n" +
-			"          axis NAME VALUE | wait SECONDS | show | load SCENE | quit";
+			"          axis NAME VALUE | wait SECONDS | show | look OBJECT | video finished|skipped|failed|unready |\n" +
+			"          load SCENE | quit";
 
 		/// <summary>Builds the title scene "start v0 r0" and runs its first frame.</summary>
 		public Player(int seed = 1) {
@@ -39,6 +41,11 @@ namespace GameHost {
 				case "axis": CrossPlatformInputManager.SetAxis(w[1], float.Parse(w[2], CultureInfo.InvariantCulture)); break;
 				case "wait": Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
 				case "show": return Show();
+				case "look": return Look(rest(1));
+				case "video":  // the player's own act in the ad service's video player, for the next videos
+					Advertisement.ready = w[1] != "unready";
+					if (Advertisement.ready) Advertisement.outcome = (ShowResult)Enum.Parse(typeof(ShowResult), w[1], true);
+					break;
 				case "load": Engine.LoadScene(rest(1)); Engine.Step(); break;
 				case "quit": Application.Quit(); break;
 				default: return "unknown command: " + line + "\n" + Help + "\n";
@@ -74,6 +81,22 @@ namespace GameHost {
 					sb.Append(Label(go) + " (slider): " + s.value.ToString("0.##", CultureInfo.InvariantCulture) + "\n");
 			}
 			return sb.ToString();
+		}
+
+		/// <summary>One line for the named object: active or not, where it is and what its engine components show.</summary>
+		public string Look(string name) {
+			GameObject go = Engine.SceneObjects.Where(o => o.name == name).OrderBy(o => o.activeInHierarchy ? 0 : 1).FirstOrDefault();
+			if (go == null) return "no object named " + name + "\n";
+			var sb = new StringBuilder(Label(go) + ": " + (go.activeInHierarchy ? "active" : "inactive")
+				+ ", position " + go.transform.position + ", rotation " + go.transform.eulerAngles);
+			string on(Behaviour b) { return b.enabled ? " on" : " off"; }
+			foreach (Component c in go.GetComponents<Component>()) {
+				if (c is Image || c is Text) sb.Append("; " + c.GetType().Name + on((Behaviour)c));
+				else if (c is Camera cam) sb.Append("; Camera field of view " + cam.fieldOfView.ToString("0.#", CultureInfo.InvariantCulture));
+				else if (c is AudioSource a) sb.Append("; AudioSource played " + a.played.Count);
+				else if (c is LineRenderer l) sb.Append("; LineRenderer" + on(l) + ", " + l.positions.Length + " points");
+			}
+			return sb.Append("\n").ToString();
 		}
 
 		static string Label(GameObject go) {

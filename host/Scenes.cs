@@ -22,7 +22,7 @@ namespace GameHost {
 		static void Title() {
 			Make("Game_Management_Object", typeof(game_manager));
 			Make("game_start_control", typeof(game_start_control), typeof(AudioSource), typeof(AudioSource));
-			Make("purchase_panel", typeof(shopUI_control));
+			Make("purchase_panel", typeof(shopUI_control)).transform.localPosition = new Vector3(0f, -2070f, 0f);  // shut
 			Make("Panel_ads_video", typeof(Ads_video_bob_control));
 		}
 	}
