@@ -91,7 +91,7 @@ namespace GameHost {
 				+ ", position " + go.transform.position + ", rotation " + go.transform.eulerAngles);
 			string on(Behaviour b) { return b.enabled ? " on" : " off"; }
 			foreach (Component c in go.GetComponents<Component>()) {
-				if (c is Image || c is Text) sb.Append("; " + c.GetType().Name + on((Behaviour)c));
+				if (c is Graphic g) sb.Append("; " + g.GetType().Name + on(g));  // an Image or a Text
 				else if (c is Camera cam) sb.Append("; Camera field of view " + cam.fieldOfView.ToString("0.#", CultureInfo.InvariantCulture));
 				else if (c is AudioSource a) sb.Append("; AudioSource played " + a.played.Count);
 				else if (c is LineRenderer l) sb.Append("; LineRenderer" + on(l) + ", " + l.positions.Length + " points");
