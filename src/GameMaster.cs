@@ -244,9 +244,9 @@ public class GameMaster : MonoBehaviour {
 				}
 				my_ship_gameend_request = g_my_battleship.GetComponent<ship_navigate>().gameend_request;
 				enemy_ship_gameend_request = g_enemy_battleship.GetComponent<ship_navigate>().gameend_request;
-				// Only stages below 9 use the two-ship ending. Any other value, 9 included, ends
-				// only on the time limit or on the player's own ship.
-				if(game_manager.gamegod_bonus_stage<9){
+				// Stages up to 9, the ones that Start treats as normal, use the two-ship ending.
+				// Bonus stages above 9 end only on the time limit or on the player's own ship.
+				if(game_manager.gamegod_bonus_stage<=9){
 					if(game_time_step==game_total_time_copy||my_ship_gameend_request==1||enemy_ship_gameend_request==1){	// game end
 						// The end condition stays true every later second, so this flag makes sure
 						// the map, statistics and career totals are processed only once.

@@ -672,6 +672,7 @@ public class carrier_control : MonoBehaviour
 		
 		// carrier_aircraft
 		
+		plane_takeoff_timer += Time.deltaTime;
 		if(all_time > start_time && plane_takeoff_timer > 10f && attack_plane_num > 0 && carrier_HP > 80f) {  // my_carrier_0_bonus_game
 			attack_plane_num -= 1;
 			plane_takeoff_timer = 0f;
@@ -746,7 +747,7 @@ public class carrier_control : MonoBehaviour
 		
 		
 		// carrier final_explosion_while_sink // find_latest_racky !
-		if(carrier_HP < 0f) {
+		if(carrier_HP <= 0f) {
 			// Both 0 and 1 are accepted, so a ship killed without passing through the critical
 			// state still gets its final explosion.
 			if(critical_smoke_ena == 1 || critical_smoke_ena == 0) { // already_critical  // racky !!!

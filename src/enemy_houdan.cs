@@ -345,8 +345,11 @@ public class enemy_houdan : MonoBehaviour {
 					            transform.position+new Vector3(0,-10.0f,0),
 					            Quaternion.LookRotation(new Vector3(0,1000,0)));//被害が少ないほうのデフォルト
 
-					// Parented to the target so the smoke moves with the ship or carrier it hit.
-					smoke.transform.parent = g_fire_target.transform;
+					// Parented to the target so the smoke moves with the ship or carrier it hit. Smoke
+					// on terrain alone stays where it is.
+					if(bonus_hit_terrain==0||bonus_hit==1){
+						smoke.transform.parent = g_fire_target.transform;
+					}
 
 
 
@@ -441,10 +444,13 @@ public class enemy_houdan : MonoBehaviour {
 
 
 
+					// Measured again, since a carrier hit above has made the carrier the target.
+					error_distance = Vector3.Distance(transform.position,g_fire_target.transform.position);
 					float right_left_distance =  -1.0f * error_distance * Mathf.Cos((Quaternion.LookRotation(g_fire_target.transform.position - transform.position).eulerAngles.y-initial_y_angle)*3.1415f/180.0f);
 					float up_down_distance =  -1.0f * error_distance * Mathf.Sin((Quaternion.LookRotation(g_fire_target.transform.position - transform.position).eulerAngles.y-initial_y_angle)*3.1415f/180.0f);
-					// The third argument is 1 for an impact on a target and 0 for a water splash.
-					_gamemaster_class.Houdan_data_push(myship_identify,20,1,delta_HP,error_distance,initial_fire_distance,right_left_distance,up_down_distance);
+					// The third argument is 1 for an impact on a target and 0 for a water splash or
+					// a hit on terrain alone.
+					_gamemaster_class.Houdan_data_push(myship_identify,20,(bonus_hit_terrain==1&&bonus_hit==0)?0:1,delta_HP,error_distance,initial_fire_distance,right_left_distance,up_down_distance);
 
 					// Cleared so a later frame cannot reapply damage, although the shell is
 					// destroyed below anyway.

@@ -1677,6 +1677,7 @@ public class game_start_control : MonoBehaviour {
 		battle_stage = game_manager.gamegod_my_level;
 		
 		myship_select = game_manager.gamegod_myship_select;
+		enemyship_select = game_manager.gamegod_enemyship_select;
 		
 		// On continue, only the regular battle load is refunded here. The bonus count stays stored
 		// in key "42" and is not added to the stock.

@@ -387,6 +387,7 @@ public class houtou_control : MonoBehaviour {
                             triple_gun_error_factor = enemy_canon_error_rate * 10f; //三連装砲の最大誤差
                             //敵艦であれば
                             enemy_ship_speed = g_fire_target.GetComponent<ship_navigate>().move_speed;
+                            expected_move_distance = enemy_ship_speed * fire_distance / houdan_initial_speed; // lead from the speed just read
                             // Aim offset scales with range: the systematic x/y error rates plus a
                             // random part of up to ±half the canon error rate.
                             Vector3 target_shift_range = new Vector3(fire_distance * (enemy_fire_system_error_rate_x + enemy_canon_error_rate * (0.5f - UnityEngine.Random.value)), 0, fire_distance * (enemy_fire_system_error_rate_y + enemy_canon_error_rate * (0.5f - UnityEngine.Random.value)));
@@ -446,7 +447,7 @@ public class houtou_control : MonoBehaviour {
 
                         //三式弾を使用している間
                         //発射した後に三式弾に設定された3射を保障する実装に変更した
-                        if (triple_shot == 1 && front_houtou_houdan_num >= 3)
+                        if (triple_shot == 1 && front_houtou_houdan_num >= 2)
                         {
                             front_houtou_houdan_num -= 2;
                             // Each extra shell gets a random tilt of up to ±2.5 degrees per axis
@@ -548,6 +549,7 @@ public class houtou_control : MonoBehaviour {
                             //敵艦であれば
                             triple_gun_error_factor = enemy_canon_error_rate * 10f; //三連装砲の最大誤差
                             enemy_ship_speed = g_fire_target.GetComponent<ship_navigate>().move_speed;
+                            expected_move_distance = enemy_ship_speed * fire_distance / houdan_initial_speed; // lead from the speed just read
                             Vector3 target_shift_range = new Vector3(fire_distance * (enemy_fire_system_error_rate_x + enemy_canon_error_rate * (0.5f - UnityEngine.Random.value)), 0, fire_distance * (enemy_fire_system_error_rate_y + enemy_canon_error_rate * (0.5f - UnityEngine.Random.value)));
                             Vector3 enemy_target = g_fire_target.transform.position + target_shift_range + g_fire_target.transform.forward * expected_move_distance;
                             transform.rotation = Quaternion.LookRotation(enemy_target - transform.position); //ずらした予測位置を目標にする
@@ -588,7 +590,7 @@ public class houtou_control : MonoBehaviour {
 
                         //三式弾を使用している間
                         //三式弾を使っている間は、実際に撃った時には3発になる
-                        if (triple_shot == 1 && rear_houtou_houdan_num >= 3)
+                        if (triple_shot == 1 && rear_houtou_houdan_num >= 2)
                         {
                             rear_houtou_houdan_num -= 2;
 

@@ -832,7 +832,7 @@ public partial class ship_navigate : MonoBehaviour
                     target_x = Random.value * (battle_field_x_max - battle_field_x_min) + battle_field_x_min;
                     target_z = 2.0f * (0.5f - Random.value) * battle_field_z;
                     target_position = new Vector3(target_x, 0f, target_z);
-                    this.transform.LookAt(target_position - this.transform.position);
+                    this.transform.LookAt(target_position);
                 }
             }
             else
@@ -991,7 +991,7 @@ public partial class ship_navigate : MonoBehaviour
                 target_z = 2.0f * (0.5f - Random.value) * battle_field_z;
                 g_move_target.transform.position = new Vector3(target_x, 0f, target_z);
                 target_position = new Vector3(target_x, 0f, target_z);
-                this.transform.LookAt(target_position - this.transform.position);
+                this.transform.LookAt(target_position);
             }
 
 

@@ -759,7 +759,7 @@ public partial class ship_navigate : MonoBehaviour
                                 } else {
                                     level2_steering_target_angle_core = 170.0f;
                                 }
-                            } else if (Vector3.Distance (g_my_battleship.transform.position, transform.position) > 1800.0f*houdan_initial_speed_factor) {
+                            } else if (Vector3.Distance (g_my_battleship.transform.position, transform.position) > 1900.0f*houdan_initial_speed_factor) {
                                 //離れすぎている場合には、２分の１Ｔ字戦法
                                 level2_fight_mode_option = 2;
                                 level2_steering_time = 5.0f; //５秒タイマながくする
@@ -773,7 +773,7 @@ public partial class ship_navigate : MonoBehaviour
                                     level2_speed_target = 0.0f;
                                 }
 
-                            } else if (Vector3.Distance (g_my_battleship.transform.position, transform.position) > 1900.0f*houdan_initial_speed_factor) {
+                            } else if (Vector3.Distance (g_my_battleship.transform.position, transform.position) > 1800.0f*houdan_initial_speed_factor) {
                                 //さらに近づく
                                 level2_fight_mode_option = 3;
                                 level2_speed_target = 1.0f;

@@ -452,9 +452,9 @@ public partial class ship_navigate : MonoBehaviour
 
   public void OnMagicWIN() {
     if (myship_identify == 1) {       //only my ship
-      // Stages below 9 end when the enemy battleship dies. Stage 9 and above end when all eight
+      // Stages up to 9 end when the enemy battleship dies. Stages above 9 end when all eight
       // carriers are sunk.
-      if ( game_manager.gamegod_bonus_stage < 9) {
+      if ( game_manager.gamegod_bonus_stage <= 9) {
           // -10 rather than 0 so that any check of HP below zero passes at once.
           g_enemy_battleship.GetComponent<ship_navigate>().ship_HP = -10f;
       } else {      //case boss stage, for non-kill-battleship case.

@@ -6,8 +6,8 @@ using Xunit;
 
 public class DuelTests {
 	/// <summary>A saved game made by the game (new game, START), its stage set below 9 in the save, then
-	/// relaunched, continued and started: the duel in "main v0 r0".</summary>
-	static Player Duel(int ship = 0, string magicWord = null) {
+	/// relaunched, continued and started: the duel in "main v0 r0". atLoad runs on the loaded scene before its Start.</summary>
+	static Player Duel(int ship = 0, string magicWord = null, int stage = 0, System.Action atLoad = null) {
 		string save = Launch.NewSave();
 		Player game = Launch.Game(save);
 		game.Do("press game_start_control OnNewGameStart");
@@ -19,10 +19,11 @@ public class DuelTests {
 			game.Do("wait 1.2");
 		}
 		game.Do("press game_start_control OnStartGame");
-		PlayerPrefs.SetInt("140", 0);
+		PlayerPrefs.SetInt("140", stage);
 		game = Launch.Game(save);
 		game.Do("press game_start_control OnContinueGameStart");
 		game.Do("press game_start_control OnStartGame");
+		atLoad?.Invoke();
 		game.Do("wait 0.1");
 		return game;
 	}
@@ -202,6 +203,17 @@ public class DuelTests {
 	}
 
 	[Fact]
+	public void AStage9SaveIsADuelToTheEndWithMapAndCareer() {
+		var game = Duel(stage: 9);
+		GameMaster master = Launch.Script<GameMaster>("GameMaster"), master2 = Launch.Script<GameMaster>("GameMaster2");
+		master.game_time_step = master2.game_time_step = 498;
+		game.Do("wait 3");
+		Assert.True(master.GetComponent<LineRenderer>().enabled);
+		Assert.Equal(1, game_manager.gamegod_game_num);
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	[Fact]
 	public void ASunkPlayerAgainstAnEnemyUnder20HpLoses() {
 		var game = Duel(0, "short");
 		ship_navigate me = Ship("myyamato");
@@ -220,7 +232,7 @@ public class DuelTests {
 
 	[Fact]
 	public void TheCameraFollowsFliesWithTheShellShowsImpactsAndAnswersItsButtonsAndKeys() {
-		var game = Duel();
+		var game = Duel(atLoad: () => GameObject.Find("Camera_map").transform.position = new Vector3(2000f, -100f, 2000f));
 		ship_navigate me = Ship("myyamato"), enemy = Ship("enemyyamato");
 		var cam = Launch.Script<CameraControl>("Main Camera");
 		Transform view = cam.transform;
@@ -247,6 +259,8 @@ public class DuelTests {
 		game.Do("wait 5");
 		Assert.Equal(2, cam.camera_mode);
 		game.Do("press Main\u0020Camera OnZoomButton");
+		Vector3 map = GameObject.Find("Camera_map").transform.position;  // the map camera's place, 5000 up
+		Assert.True(map.x == 2000f && map.y == 4900f && map.z == 2000f);
 	}
 
 	static System.Collections.Generic.List<enemy_houdan> MyShells() { return Shells(1); }

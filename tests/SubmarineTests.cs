@@ -92,6 +92,7 @@ public class SubmarineTests {
 		carrier.canon_fire_timer = 1f;
 		game.Wait(21.5f);  // no shelling in the first 20 s
 		Assert.Contains(Engine.SceneObjects, o => o.GetComponent<enemy_houdan>() != null);
+		Assert.Contains(Engine.SceneObjects, o => o.name == "prefab_zero_one(Clone)");  // planes take off every 10 s
 		Assert.True(Vector3.Distance(start, carrier.transform.position) > 50f);
 		// dive near the destroyer and fire: the fleet hears it and the destroyer hunts by sonar
 		sub.transform.position = destroyer.transform.position - 250f * destroyer.transform.forward;
@@ -162,6 +163,8 @@ public class SubmarineTests {
 		game.Wait(1f);
 		Assert.Equal(18, control.camera_mode);
 		Assert.True(cam.position.y < 0f);  // beside the boat, below the water
+		for (int i = 0; i < 3; i++) game.Do("press Main Camera OnWatchFrontTorpedo");  // the fifth place is the first again
+		Assert.InRange(Mathf.Abs(Vector3.Dot(cam.position - sub.position, sub.right)), 49f, 51f);
 		game.Do("press Main Camera OffWatchFrontTorpedo");
 		game.Wait(5f);
 		Assert.Equal(2, control.camera_mode);
@@ -170,6 +173,15 @@ public class SubmarineTests {
 		game.Wait(1f);
 		Assert.True(cam.position.y > y);
 		Assert.True(Vector3.Distance(cam.position, sub.position) < 40f);
+		game.Do("key q up");
+		bool high = false;  // one of the plane attack views looks down from 100 to 400 above the boat
+		for (int i = 0; i < 10 && !high; i++) {
+			game.Do("press Main Camera OnWatchPlaneAttack");
+			game.Wait(0.5f);
+			high = cam.position.y - sub.position.y > 90f;
+			game.Wait(11.7f);
+		}
+		Assert.True(high);
 		Assert.Equal(0, Engine.Errors);
 	}
 }

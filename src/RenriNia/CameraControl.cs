@@ -198,12 +198,11 @@ namespace RenriNia
 								g_carrier_3 = GameObject.Find ("enemy_carrier_4");
 								g_carrier_4 = GameObject.Find ("enemy_carrier_5");
 								g_carrier_5 = GameObject.Find ("enemy_carrier_6");
-				
-								// The map camera's rest position is kept here because 849 and 855
-								// offset from it every frame.
-								camera_map_localposition = g_camera_map.transform.localPosition;
 						
 						}
+						// The map camera's rest position is kept here, in every stage, because
+						// Update offsets from it every frame.
+						camera_map_localposition = g_camera_map.transform.localPosition;
 						ui_button_watch_enemyship = GameObject.Find ("Watch_enemyship").GetComponent<Button> ();
 
 						ui_button_watch_myship = GameObject.Find ("Watch_myship").GetComponent<Button> ();
@@ -576,7 +575,7 @@ namespace RenriNia
 																chakudan_view_camera_move_y = 5.0f * Random.value;
 																chakudan_view_camera_move_z = 20.0f * (0.5f - Random.value);
 																
-														} else if (choice_probability > 0.0f) {
+														} else if (choice_probability > 0.35f) {
 																plane_view_mode = 1;
 																if (Random.value > 0.35f) {
 																		chakudan_view_point = g_my_battleship.transform.position + g_my_battleship.transform.forward * (100.0f + Random.value * 15.0f) + new Vector3 (30f * (0.5f - Random.value), 12.0f, 30.0f * (0.5f - Random.value));
@@ -763,8 +762,8 @@ namespace RenriNia
 												// Compares yaw to the enemy with yaw to the target.
 												// Within ±15 degrees it snaps onto the enemy;
 												// otherwise the stick steers.
-												if (enemy_carrier_rotate.eulerAngles.y - temprotate.eulerAngles.y < 15) {
-														if (enemy_carrier_rotate.eulerAngles.y - temprotate.eulerAngles.y > -15) {
+												if (Mathf.DeltaAngle (temprotate.eulerAngles.y, enemy_carrier_rotate.eulerAngles.y) < 15) {
+														if (Mathf.DeltaAngle (temprotate.eulerAngles.y, enemy_carrier_rotate.eulerAngles.y) > -15) {
 																transform.LookAt (g_enemy_battleship.transform.position + new Vector3 (0, 10, 0));
 														} else {
 																// The yaw gain drops as the stick goes forward. At
@@ -1151,7 +1150,7 @@ namespace RenriNia
 						// Minimum time the torpedo view holds after an end request.
 						torpedo_watch_timer = 4.0f;
 						plane_watch_position_sel++;
-						if (plane_watch_position_sel > 4) {
+						if (plane_watch_position_sel > 3) {
 								plane_watch_position_sel = 0;
 						}
 				}
@@ -1181,7 +1180,7 @@ namespace RenriNia
 						}
 						torpedo_watch_timer = 4.0f;
 						plane_watch_position_sel++;
-						if (plane_watch_position_sel > 4) {
+						if (plane_watch_position_sel > 3) {
 								plane_watch_position_sel = 0;
 						}
 
