@@ -531,12 +531,18 @@ public class GameMaster : MonoBehaviour {
 				rate2f = 100.0f*enemyshipcritical_num/enemyshipfire_num;
 				ui_text_enemystatistics.text = "Opponent Result \n Fire Number= "+enemyshipfire_num.ToString()+" \n MeanErr= "+enemyshipfire_error_distance.ToString("F1")+" m \n HitRate= "+rate1f.ToString("F1")+" % \n CriticalRate= "+rate2f.ToString("F1")+" %";				
 				
-				// The enemy's final HP is the lower of the value tallied from recorded shells and
-				// the ship's live HP, floored at 0.
+				// Each ship's final HP is the lower of the value tallied from recorded shells and
+				// the ship's live HP (which rams also take), floored at 0.
 				if(final_enemyship_HP>g_enemy_battleship.GetComponent<ship_navigate>().ship_HP){
 					final_enemyship_HP = g_enemy_battleship.GetComponent<ship_navigate>().ship_HP;
 					if(final_enemyship_HP<0.0f){
 						final_enemyship_HP = 0.0f;
+					}
+				}
+				if(final_myship_HP>g_my_battleship.GetComponent<ship_navigate>().ship_HP){
+					final_myship_HP = g_my_battleship.GetComponent<ship_navigate>().ship_HP;
+					if(final_myship_HP<0.0f){
+						final_myship_HP = 0.0f;
 					}
 				}
 				temp_battle_num = 0;

@@ -231,6 +231,16 @@ public class DuelTests {
 	}
 
 	[Fact]
+	public void APlayerSunkWithNoShellOnRecordLosesToo() {
+		var game = Duel();
+		game.Do("wait 3");
+		Ship("myyamato").ship_HP = -5f;  // as a ram leaves it
+		game.Do("wait 102");  // the battle ends 100 s after a sinking
+		Assert.Equal("You Lose", Launch.Script<GameMaster>("GameMaster").ui_text_gameresult.text);
+		Assert.Equal(1, game_manager.gamegod_kolose_num);
+	}
+
+	[Fact]
 	public void TheCameraFollowsFliesWithTheShellShowsImpactsAndAnswersItsButtonsAndKeys() {
 		var game = Duel(atLoad: () => GameObject.Find("Camera_map").transform.position = new Vector3(2000f, -100f, 2000f));
 		ship_navigate me = Ship("myyamato"), enemy = Ship("enemyyamato");
