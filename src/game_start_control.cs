@@ -679,6 +679,7 @@ public class game_start_control : MonoBehaviour {
 			
 				game_manager.gamegod_enemy_level = game_manager.gamegod_my_level;
 				battle_stage = game_manager.gamegod_my_level;
+				game_manager.gamegod_current_stage_level = battle_stage;
 
 				myship_select = game_manager.gamegod_myship_select; 
 				
@@ -1255,8 +1256,8 @@ public class game_start_control : MonoBehaviour {
 		 	ui_text_level2_mydata.text   = "No L2 Battle";
 		 	ui_text_level3_mydata.text   = "No L3 Battle";
 
-			// The per-level block is built only when that level has games, which keeps the integer
-			// division by game_num from dividing by zero.
+			// The per-level block is built only when that level has games, which keeps the
+			// divisions by game_num from dividing by zero.
 			if(game_manager.gamegod_s0_game_num != 0){
 			ui_text_level1_mydata.text   = "BWSDL  : " + game_manager.gamegod_s0_game_num.ToString() + "/"
 	    								 + game_manager.gamegod_s0_win_num.ToString() + "/" 
@@ -1264,7 +1265,7 @@ public class game_start_control : MonoBehaviour {
 										 + game_manager.gamegod_s0_draw_num.ToString() + "/" 
 										 + game_manager.gamegod_s0_lose_num.ToString() + " \nBattles: " 
 		   								 + game_manager.gamegod_s0_game_num.ToString() + " \nAve WinPnt : " 
-										 + (game_manager.gamegod_s0_win_point/game_manager.gamegod_s0_game_num).ToString("F1") + " \nWin Ratio " 
+										 + ((float)game_manager.gamegod_s0_win_point/game_manager.gamegod_s0_game_num).ToString("F1") + " \nWin Ratio " 
 										 + (100.0f * game_manager.gamegod_s0_win_num/game_manager.gamegod_s0_game_num).ToString("F1") + "% \nWinOnSink R: " 
 										 + (100.0f * game_manager.gamegod_s0_kowin_num/game_manager.gamegod_s0_game_num).ToString("F1") + "%";
 			}
@@ -1275,7 +1276,7 @@ public class game_start_control : MonoBehaviour {
 										 + game_manager.gamegod_s1_draw_num.ToString() + "/" 
 										 + game_manager.gamegod_s1_lose_num.ToString() + " \nBattles: " 
 		   								 + game_manager.gamegod_s1_game_num.ToString() + " \nAve WinPnt : " 
-										 + (game_manager.gamegod_s1_win_point/game_manager.gamegod_s1_game_num).ToString("F1") + " \nWin Ratio " 
+										 + ((float)game_manager.gamegod_s1_win_point/game_manager.gamegod_s1_game_num).ToString("F1") + " \nWin Ratio " 
 										 + (100.0f * game_manager.gamegod_s1_win_num/game_manager.gamegod_s1_game_num).ToString("F1") + "% \nWinOnSink R: " 
 										 + (100.0f * game_manager.gamegod_s1_kowin_num/game_manager.gamegod_s1_game_num).ToString("F1") + "%";
 			}
@@ -1286,7 +1287,7 @@ public class game_start_control : MonoBehaviour {
 										 + game_manager.gamegod_s2_draw_num.ToString() + "/" 
 										 + game_manager.gamegod_s2_lose_num.ToString() + " \nBattles: " 
 		   								 + game_manager.gamegod_s2_game_num.ToString() + " \nAve WinPnt : " 
-										 + (game_manager.gamegod_s2_win_point/game_manager.gamegod_s2_game_num).ToString("F1") + " \nWin Ratio " 
+										 + ((float)game_manager.gamegod_s2_win_point/game_manager.gamegod_s2_game_num).ToString("F1") + " \nWin Ratio " 
 										 + (100.0f * game_manager.gamegod_s2_win_num/game_manager.gamegod_s2_game_num).ToString("F1") +"% \nWinOnSink R: " 
 										 + (100.0f * game_manager.gamegod_s2_kowin_num/game_manager.gamegod_s2_game_num).ToString("F1") + "%";
 			}
@@ -1780,7 +1781,7 @@ public class game_start_control : MonoBehaviour {
 										 + game_manager.gamegod_s0_draw_num.ToString() + "/" 
 										 + game_manager.gamegod_s0_lose_num.ToString() + " \nBattles: " 
 		   								 + game_manager.gamegod_s0_game_num.ToString() + " \nAve WinPnt : " 
-										 + (game_manager.gamegod_s0_win_point/game_manager.gamegod_s0_game_num).ToString("F1") + " \nWin Ratio " 
+										 + ((float)game_manager.gamegod_s0_win_point/game_manager.gamegod_s0_game_num).ToString("F1") + " \nWin Ratio " 
 										 + (100.0f * game_manager.gamegod_s0_win_num/game_manager.gamegod_s0_game_num).ToString("F1") + "% \nWinOnSink R: " 
 										 + (100.0f * game_manager.gamegod_s0_kowin_num/game_manager.gamegod_s0_game_num).ToString("F1") + "%";
 		}
@@ -1791,7 +1792,7 @@ public class game_start_control : MonoBehaviour {
 										 + game_manager.gamegod_s1_draw_num.ToString() + "/" 
 										 + game_manager.gamegod_s1_lose_num.ToString() + " \nBattles: " 
 		   								 + game_manager.gamegod_s1_game_num.ToString() + " \nAve WinPnt : " 
-										 + (game_manager.gamegod_s1_win_point/game_manager.gamegod_s1_game_num).ToString("F1") + " \nWin Ratio " 
+										 + ((float)game_manager.gamegod_s1_win_point/game_manager.gamegod_s1_game_num).ToString("F1") + " \nWin Ratio " 
 										 + (100.0f * game_manager.gamegod_s1_win_num/game_manager.gamegod_s1_game_num).ToString("F1") + "% \nWinOnSink R: " 
 										 + (100.0f * game_manager.gamegod_s1_kowin_num/game_manager.gamegod_s1_game_num).ToString("F1") + "%";
 		}
@@ -1802,7 +1803,7 @@ public class game_start_control : MonoBehaviour {
 										 + game_manager.gamegod_s2_draw_num.ToString() + "/" 
 										 + game_manager.gamegod_s2_lose_num.ToString() + " \nBattles: " 
 		   								 + game_manager.gamegod_s2_game_num.ToString() + " \nAve WinPnt : " 
-										 + (game_manager.gamegod_s2_win_point/game_manager.gamegod_s2_game_num).ToString("F1") + " \nWin Ratio " 
+										 + ((float)game_manager.gamegod_s2_win_point/game_manager.gamegod_s2_game_num).ToString("F1") + " \nWin Ratio " 
 										 + (100.0f * game_manager.gamegod_s2_win_num/game_manager.gamegod_s2_game_num).ToString("F1") + "% \nWinOnSink R: " 
 										 + (100.0f * game_manager.gamegod_s2_kowin_num/game_manager.gamegod_s2_game_num).ToString("F1") + "%";
 		}

@@ -925,21 +925,23 @@ public partial class ship_navigate : MonoBehaviour
 
 
                     // The rudder builds up at 0.2·myship_steering_factor per second. It is
-                    // released within 3° of the target, which stops overshoot.
-                    if (transform.rotation.eulerAngles.y < level2_steering_target_angle && level2_anglechange_ena == 1) {
+                    // released within 3° of the target, which stops overshoot. The heading is
+                    // taken within ±180 of the target, so a turn across 0/360 still ends there.
+                    float heading_near_target = level2_steering_target_angle + Mathf.DeltaAngle (level2_steering_target_angle, transform.rotation.eulerAngles.y);
+                    if (heading_near_target < level2_steering_target_angle && level2_anglechange_ena == 1) {
                         if (myship_steering_angle < 1.0f) {
                             myship_steering_angle += 0.2f * myship_steering_factor * Time.deltaTime;
                         }
-                        if (transform.rotation.eulerAngles.y > level2_steering_target_angle - 3.0f) {
+                        if (heading_near_target > level2_steering_target_angle - 3.0f) {
                             level2_anglechange_ena = 0;
                             myship_steering_angle = 0.0f;
                         }
                     } else {
-                        if (transform.rotation.eulerAngles.y > level2_steering_target_angle && level2_anglechange_ena == 1) {
+                        if (heading_near_target > level2_steering_target_angle && level2_anglechange_ena == 1) {
                             if (myship_steering_angle > -1.0f) {
                                 myship_steering_angle -= 0.2f * myship_steering_factor * Time.deltaTime;
                             }
-                            if (transform.rotation.eulerAngles.y < level2_steering_target_angle + 3.0f) {
+                            if (heading_near_target < level2_steering_target_angle + 3.0f) {
                                 level2_anglechange_ena = 0;
                                 myship_steering_angle = 0.0f;
                             }
@@ -1337,16 +1339,15 @@ public partial class ship_navigate : MonoBehaviour
 
 
 
-            // The own ship is doubled on the radar but the enemy is not, so the two icons use
-            // different scales.
+            // Both ships are doubled on the radar, the same ×2 as the distance shown.
             float map_x = transform.position.x * 2.0f;
             float map_z = transform.position.z * 2.0f;
             if (bonus_stage_game < 9) {
                 ui_map_myship.rectTransform.localPosition = new Vector2 (map_x / rader_screen_gain + rader_screen_zero_x,
                     map_z / rader_screen_gain + rader_screen_zero_y);
                 ui_map_myship.rectTransform.localRotation = Quaternion.Euler (0, 0, -transform.eulerAngles.y);
-                map_x = g_enemy_battleship.transform.position.x;
-                map_z = g_enemy_battleship.transform.position.z;
+                map_x = g_enemy_battleship.transform.position.x * 2.0f;
+                map_z = g_enemy_battleship.transform.position.z * 2.0f;
                 ui_map_enemyship.rectTransform.localPosition = new Vector2 (map_x / rader_screen_gain + rader_screen_zero_x,
                     map_z / rader_screen_gain + rader_screen_zero_y);
                 ui_map_enemyship.rectTransform.localRotation = Quaternion.Euler (0, 0, -g_enemy_battleship.transform.eulerAngles.y);

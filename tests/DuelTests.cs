@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using GameHost;
 using RenriNia;
 using UnityEngine;
@@ -62,6 +63,9 @@ public class DuelTests {
 		Vector3 radar = me.ui_map_myship.rectTransform.localPosition;
 		Assert.Equal(me.transform.position.x * 2f / 100f + 334f, radar.x, 2);
 		Assert.Equal(me.transform.position.z * 2f / 100f + 174f, radar.y, 2);
+		Vector3 enemyRadar = me.ui_map_enemyship.rectTransform.localPosition, enemyAt = Ship("enemyyamato").transform.position;
+		Assert.Equal(enemyAt.x * 2f / 100f + 334f, enemyRadar.x, 1);
+		Assert.Equal(enemyAt.z * 2f / 100f + 174f, enemyRadar.y, 1);
 		game.Do("axis Horizontal2 0");
 		game.Do("axis Vertical2 0");
 		game.Do("press myyamato OnMoveLeftTargetChange");
@@ -196,6 +200,7 @@ public class DuelTests {
 		game.Do("load start v0 r0");
 		game.Do("wait 1.5");
 		Assert.Equal(1, game_manager.gamegod_my_level);
+		Assert.Equal(1, game_manager.gamegod_current_stage_level);
 		shown = game.Show();
 		Assert.Contains("Text_historical_data:  1: 1.00", shown);
 		Assert.Contains("Battle Stage = 1", shown);
@@ -271,6 +276,20 @@ public class DuelTests {
 		game.Do("press Main\u0020Camera OnZoomButton");
 		Vector3 map = GameObject.Find("Camera_map").transform.position;  // the map camera's place, 5000 up
 		Assert.True(map.x == 2000f && map.y == 4900f && map.z == 2000f);
+	}
+
+	[Fact]
+	public void TheComputersTurnAcrossNorthEndsAtItsTarget() {
+		var game = Duel();
+		game_manager.gamegod_my_level = 1;
+		ship_navigate enemy = Ship("enemyyamato");
+		void set(string field, object value) { typeof(ship_navigate).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(enemy, value); }
+		enemy.transform.rotation = Quaternion.Euler(0f, 10f, 0f);
+		set("level2_steering_time", 60f);
+		set("level2_steering_target_angle", -20f);  // 340, to port across 0
+		set("level2_anglechange_ena", 1);
+		game.Do("wait 40");
+		Assert.InRange(enemy.transform.eulerAngles.y, 320f, 350f);
 	}
 
 	static System.Collections.Generic.List<enemy_houdan> MyShells() { return Shells(1); }

@@ -148,9 +148,13 @@ public class TitleTests {
 
 	[Fact]
 	public void DataDisplayShowsTheSubmarineBattleHistory() {
-		Player game = Launch.Game(SavedAfter("press " + Title + " OnNewGameButtonPush", "press " + Title + " On_Bonus_Stage1_start"));
+		string save = SavedAfter("press " + Title + " OnNewGameButtonPush", "press " + Title + " On_Bonus_Stage1_start");
+		PlayerPrefs.SetInt("70", 2);  // two duels at level 1 for 15 win points
+		PlayerPrefs.SetInt("71", 15);
+		Player game = Launch.Game(save);
 		Press(game, "OnContinueGameStart");
 		string shown = Press(game, "OnDataDisplay");
+		Assert.Contains("Ave WinPnt : 7.5", shown);
 		Assert.Contains("Text_bonus_result_history: HISTORY of Submarine Battle:  |  |    TOTAL  BATTLE NUMBER = 1  , TOTAL  BATTLE WIN NUMBER = 0", shown);
 		Assert.Contains("LEVEL1 BATTLE NUMBER = 1  , LEVEL1 BATTLE WIN NUMBER = 0", shown);
 		Assert.Equal(new Vector3(0f, 3f, 0f), At("Panel_data_display"));
