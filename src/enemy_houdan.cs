@@ -108,8 +108,8 @@ public class enemy_houdan : MonoBehaviour {
 		}
 
 		myship_identify=0;
-		// On stage 20 every shell aims at the player's ship, wherever it was fired from.
-		if((game_manager.gamegod_bonus_stage!=20)){
+		// From stage 20 on every shell aims at the player's ship, wherever it was fired from.
+		if((game_manager.gamegod_bonus_stage<20)){
 			if(Vector3.Distance(transform.position,g_my_battleship.transform.position)<100){
 				myship_identify=1;
 				g_fire_target=g_enemy_battleship;
@@ -140,10 +140,10 @@ public class enemy_houdan : MonoBehaviour {
 		enemy_houdan_trace_active=0;
 		distance_damage_factor=1.0f;
 
-		// sngt is the ship that takes damage, while myship supplies houdan_energy_factor for every
-		// shell, including enemy shells.
+		// sngt is the ship that takes damage, while myship, the ship that fired, supplies
+		// houdan_energy_factor.
 		sngt = g_fire_target.GetComponent<ship_navigate>();
-		myship = g_my_battleship.GetComponent<ship_navigate>();
+		myship = (myship_identify==1 ? g_my_battleship : g_enemy_battleship).GetComponent<ship_navigate>();
 
 	}
 

@@ -116,6 +116,21 @@ public class SubmarineTests {
 	}
 
 	[Fact]
+	public void AtLevel2AShellFiredFromCloseByStillAimsAtTheBoat() {
+		var game = Launch.Game();
+		game_manager.gamegod_bonus_stage = 21;
+		game.Do("press game_start_control OnStartGame");
+		game.Wait(21f);  // no shelling in the first 20 s
+		var sub = Sub();
+		Place(Ship(1), 80f, 0f, sub.transform.right);
+		Ship(1).canon_fire_timer = 0.1f;
+		game.Wait(0.3f);
+		enemy_houdan shell = Engine.SceneObjects.Select(o => o.GetComponent<enemy_houdan>()).First(h => h != null);
+		Assert.Equal(0, shell.myship_identify);
+		Assert.Same(sub.gameObject, shell.g_fire_target);
+	}
+
+	[Fact]
 	public void TheEndShowsTheResultAndTheTitleTheNextLevelAndRefund() {
 		var game = Launch.Game();
 		game.Wait(1.5f);
