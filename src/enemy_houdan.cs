@@ -347,7 +347,8 @@ public class enemy_houdan : MonoBehaviour {
 
 					// Parented to the target so the smoke moves with the ship or carrier it hit. Smoke
 					// on terrain alone stays where it is.
-					if(bonus_hit_terrain==0||bonus_hit==1){
+					bool terrain_only_hit = bonus_hit_terrain==1&&bonus_hit==0;
+					if(!terrain_only_hit){
 						smoke.transform.parent = g_fire_target.transform;
 					}
 
@@ -450,7 +451,7 @@ public class enemy_houdan : MonoBehaviour {
 					float up_down_distance =  -1.0f * error_distance * Mathf.Sin((Quaternion.LookRotation(g_fire_target.transform.position - transform.position).eulerAngles.y-initial_y_angle)*3.1415f/180.0f);
 					// The third argument is 1 for an impact on a target and 0 for a water splash or
 					// a hit on terrain alone.
-					_gamemaster_class.Houdan_data_push(myship_identify,20,(bonus_hit_terrain==1&&bonus_hit==0)?0:1,delta_HP,error_distance,initial_fire_distance,right_left_distance,up_down_distance);
+					_gamemaster_class.Houdan_data_push(myship_identify,20,terrain_only_hit?0:1,delta_HP,error_distance,initial_fire_distance,right_left_distance,up_down_distance);
 
 					// Cleared so a later frame cannot reapply damage, although the shell is
 					// destroyed below anyway.
