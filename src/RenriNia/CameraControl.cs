@@ -116,8 +116,8 @@ namespace RenriNia
 				float plane_up_length;
 				float plane_right_length;
 
-				float temp_front_rear;
-				float temp_sign;
+				float front_rear_sign;
+				float side_sign;
 
 				public Button ui_button_watch_enemyship;
 				public Button ui_button_watch_myship;
@@ -212,7 +212,7 @@ namespace RenriNia
 						map_field_of_view = 90.0f;
 						zoom_field_of_view = 15.0f;
 						// The ship and fire target must already be found above; this distance is
-						// the divisor at 716.
+						// the divisor of the camera offsets in mode 2.
 						ship_distance = Vector3.Distance (g_my_battleship.transform.position, g_my_fire_target.transform.position);
 						current_field_of_view = default_field_of_view;
 		
@@ -320,7 +320,7 @@ namespace RenriNia
 						// The ocean follows the camera horizontally at height 4, so water is
 						// always under the view.
 						g_ocean.transform.position = new Vector3 (transform.position.x, 4.0f, transform.position.z);
-						// Recomputed each frame; it is the divisor used at 716 and 497.
+						// Recomputed each frame; it is the divisor of the camera offsets and the range in the launch angle.
 						ship_distance = Vector3.Distance (g_my_battleship.transform.position, g_my_fire_target.transform.position);
 						camera_fractuation += Time.deltaTime;
 						stick_lookforward_raw = CrossPlatformInputManager.GetAxisRaw ("Lookforward");
@@ -430,20 +430,20 @@ namespace RenriNia
 								watch_time += watch_speed * Time.deltaTime;
 				
 								// Directions 0 and 1 put the camera at a fixed side and fore or
-								// aft offset on the ship. temp_sign picks the side;
-								// temp_front_rear picks the bow or the stern.
+								// aft offset on the ship. side_sign picks the side;
+								// front_rear_sign picks the bow or the stern.
 								if (watch_torpedo_direction < 2) {
 										//=== forrow viewpoint ====
 										if (plane_watch_position_sel == 0) {
-												transform.position = g_my_battleship.transform.position + g_my_battleship.transform.right * 50.0f * temp_sign + g_my_battleship.transform.forward * 40.0f * temp_front_rear + new Vector3 (0, -2, 0);
+												transform.position = g_my_battleship.transform.position + g_my_battleship.transform.right * 50.0f * side_sign + g_my_battleship.transform.forward * 40.0f * front_rear_sign + new Vector3 (0, -2, 0);
 					       
 										} else if (plane_watch_position_sel == 1) {   
-												transform.position = g_my_battleship.transform.position + g_my_battleship.transform.right * 30.0f * temp_sign + g_my_battleship.transform.forward * 30.0f * temp_front_rear + new Vector3 (0, -6, 0);
+												transform.position = g_my_battleship.transform.position + g_my_battleship.transform.right * 30.0f * side_sign + g_my_battleship.transform.forward * 30.0f * front_rear_sign + new Vector3 (0, -6, 0);
 										} else if (plane_watch_position_sel == 2) {
 						
-												transform.position = g_my_battleship.transform.position + g_my_battleship.transform.right * 10.0f * temp_sign + g_my_battleship.transform.forward * 20.0f * temp_front_rear + new Vector3 (0, -10, 0);
+												transform.position = g_my_battleship.transform.position + g_my_battleship.transform.right * 10.0f * side_sign + g_my_battleship.transform.forward * 20.0f * front_rear_sign + new Vector3 (0, -10, 0);
 										} else if (plane_watch_position_sel == 3) {
-												transform.position = g_my_battleship.transform.position + g_my_battleship.transform.right * 1.0f * temp_sign + g_my_battleship.transform.forward * 40.0f * temp_front_rear + new Vector3 (0, -0.5f, 0);
+												transform.position = g_my_battleship.transform.position + g_my_battleship.transform.right * 1.0f * side_sign + g_my_battleship.transform.forward * 40.0f * front_rear_sign + new Vector3 (0, -0.5f, 0);
 										}
 					 
 										transform.LookAt (g_enemy_houdan_trace.transform.position);
@@ -488,7 +488,7 @@ namespace RenriNia
 								// fully timed out.
 								if (myship_chakudan_view_enable_copy == 1 && chakudan_camera_timer <= 0) {
 										// During a shell flight (mode 3) the first request only
-										// sets priority and waits 5 s (the else branch at 565). A
+										// sets priority and waits 5 s (the else branch below). A
 										// request that comes again after that wait may then cut
 										// into the flight.
 										if (camera_mode != 3 || chakudan_view_priority == 1) {
@@ -502,7 +502,7 @@ namespace RenriNia
 														chakudan_camera_timer = 12.0f;
 												}
 
-												// The previous mode is saved here. The return at 578
+												// The previous mode is saved here. The return on timeout
 												// goes to mode 2 regardless.
 												current_camera_mode_copy = camera_mode;	
 												camera_mode = 10;
@@ -697,10 +697,10 @@ namespace RenriNia
 						if (camera_mode == 2) {
 								// Clamped to at least 200, this divisor can never be zero or
 								// small, so the offset ratio stays bounded.
-								float tempshipdistance = ship_distance;
+								float clamped_ship_distance = ship_distance;
 		   
-								if (tempshipdistance < 200.0f) {
-										tempshipdistance = 200.0f;
+								if (clamped_ship_distance < 200.0f) {
+										clamped_ship_distance = 200.0f;
 								}
 								if (stick_lookforward < 0) {
 										// Pulling the stick back lengthens the distance: at -1 it
@@ -716,7 +716,7 @@ namespace RenriNia
 										// wanted distance, so the camera sits on the line behind
 										// the ship away from the target. The small sin and cos
 										// terms add a drift of about one unit.
-										local_camera_offset_position = new Vector3 ((transform.position.x - g_my_fire_target.transform.position.x) * temp_camera_distance / tempshipdistance + Mathf.Cos (camera_fractuation * 0.7f), (transform.position.y - g_my_fire_target.transform.position.y) * temp_camera_distance / tempshipdistance + Mathf.Sin (camera_fractuation * 1.1f) + (temp_camera_distance - 50.0f) * 0.4f, (transform.position.z - g_my_fire_target.transform.position.z) * temp_camera_distance / tempshipdistance + Mathf.Sin (camera_fractuation * 0.89f));
+										local_camera_offset_position = new Vector3 ((transform.position.x - g_my_fire_target.transform.position.x) * temp_camera_distance / clamped_ship_distance + Mathf.Cos (camera_fractuation * 0.7f), (transform.position.y - g_my_fire_target.transform.position.y) * temp_camera_distance / clamped_ship_distance + Mathf.Sin (camera_fractuation * 1.1f) + (temp_camera_distance - 50.0f) * 0.4f, (transform.position.z - g_my_fire_target.transform.position.z) * temp_camera_distance / clamped_ship_distance + Mathf.Sin (camera_fractuation * 0.89f));
 								} else {
 										// Depth factor rises linearly from 0 at y=0 to 40 at y=-10
 										// and holds there. At y=-5 it is 20.
@@ -730,9 +730,9 @@ namespace RenriNia
 										// 0.7*(85±15) gives 49 to 70, plus the depth factor, so a
 										// sinking ship pulls the camera further out.
 										temp_camera_distance = 0.7f * (85 + 15.0f * Mathf.Sin (camera_fractuation / 10)) + depth_zoom_factor;
-										local_camera_offset_position = new Vector3 ((transform.position.x - g_my_fire_target.transform.position.x) * temp_camera_distance / tempshipdistance + Mathf.Cos (camera_fractuation * 0.7f),
+										local_camera_offset_position = new Vector3 ((transform.position.x - g_my_fire_target.transform.position.x) * temp_camera_distance / clamped_ship_distance + Mathf.Cos (camera_fractuation * 0.7f),
                                                 17.0f - depth_zoom_factor,
-                                                (transform.position.z - g_my_fire_target.transform.position.z) * temp_camera_distance / tempshipdistance + Mathf.Sin (camera_fractuation * 0.89f));
+                                                (transform.position.z - g_my_fire_target.transform.position.z) * temp_camera_distance / clamped_ship_distance + Mathf.Sin (camera_fractuation * 0.89f));
 								}
 								if (stick_control_mode != 3) {
 
@@ -750,20 +750,20 @@ namespace RenriNia
 												transform.position = new Vector3 (g_my_battleship.transform.position.x, camera_depth_value, g_my_battleship.transform.position.z) + new Vector3 (0, 2, 0) + 0.40f * local_camera_offset_position;
 										}
 										// The look direction is set before the stick modes because
-										// 668 compares against this rotation.
-										Quaternion temprotate = Quaternion.LookRotation (g_my_fire_target.transform.position - transform.position);
-										transform.rotation = temprotate;
+										// stick mode 1 compares against this rotation.
+										Quaternion fire_target_rotation = Quaternion.LookRotation (g_my_fire_target.transform.position - transform.position);
+										transform.rotation = fire_target_rotation;
 
 										if (stick_control_mode == 1) {
 												// Stick mode 1 lifts the camera to 130 above the
 												// ship.
 												transform.position = g_my_battleship.transform.position + new Vector3 (0, 130.0f, 0);
-												Quaternion enemy_carrier_rotate = Quaternion.LookRotation (g_enemy_battleship.transform.position - transform.position);
+												Quaternion enemy_ship_rotation = Quaternion.LookRotation (g_enemy_battleship.transform.position - transform.position);
 												// Compares yaw to the enemy with yaw to the target.
 												// Within ±15 degrees it snaps onto the enemy;
 												// otherwise the stick steers.
-												if (Mathf.DeltaAngle (temprotate.eulerAngles.y, enemy_carrier_rotate.eulerAngles.y) < 15) {
-														if (Mathf.DeltaAngle (temprotate.eulerAngles.y, enemy_carrier_rotate.eulerAngles.y) > -15) {
+												if (Mathf.DeltaAngle (fire_target_rotation.eulerAngles.y, enemy_ship_rotation.eulerAngles.y) < 15) {
+														if (Mathf.DeltaAngle (fire_target_rotation.eulerAngles.y, enemy_ship_rotation.eulerAngles.y) > -15) {
 																transform.LookAt (g_enemy_battleship.transform.position + new Vector3 (0, 10, 0));
 														} else {
 																// The yaw gain drops as the stick goes forward. At
@@ -784,17 +784,17 @@ namespace RenriNia
 										camera_ship_rotation_y = transform.rotation.eulerAngles.y + 180.0f;
 			
 								} else {
-										float view_timer = 1.0f;
+										float view_scale = 1.0f;
 										if (game_manager.gamegod_bonus_stage >= 20) {
-												view_timer = 0.2f;
+												view_scale = 0.2f;
 										}
 										// Orbit size grows with the square of the pull-back.
 										// Example: saved distance 100 and stick -0.5 give height
 										// 25 and radius 125. The floors are 10 and 30, and stages
 										// from 20 up shrink this by 0.2.
-										float view_y_value = view_timer * camera_ship_distance * stick_lookforward * stick_lookforward;
+										float view_y_value = view_scale * camera_ship_distance * stick_lookforward * stick_lookforward;
 				  
-										float view_distance = view_timer * camera_ship_distance * stick_lookforward * stick_lookforward / 0.2f;				
+										float view_distance = view_scale * camera_ship_distance * stick_lookforward * stick_lookforward / 0.2f;				
 										if (view_y_value < 10.0f) {
 												view_y_value = 10.0f;
 										}
@@ -818,7 +818,7 @@ namespace RenriNia
 								float temp_all_fire_control = g_my_battleship.GetComponent<ship_navigate> ().all_fire_control;
 								// Fires the flight camera only while all_fire_control is between
 								// 5.0 and 5.3. camera_fly_one_shot blocks a retrigger inside that
-								// window until it is cleared at 580, 772, 781 or 1078.
+								// window until it is cleared on the view's timeout, at flight end, in the map view or on leaving it.
 								if (temp_all_fire_control > 5.0f && temp_all_fire_control < 5.3f && camera_fly_one_shot == 0) {
 										camera_fly_one_shot = 1;
 										camera_mode = 3;
@@ -831,23 +831,23 @@ namespace RenriNia
 										// Launch angle from the range formula sin(2θ) = g*d/v².
 										// Example: d=1000, g=5, v=100 gives 0.5; asin is 0.5236
 										// rad, half is 0.2618 rad, about 15 degrees.
-										float temp = gravity_acceleration * ship_distance / (houdan_initial_speed * houdan_initial_speed);
+										float sin_double_angle = gravity_acceleration * ship_distance / (houdan_initial_speed * houdan_initial_speed);
 										// Clamping to 1 keeps Asin defined when the target is past
 										// the maximum range; the angle then tops out at 45
 										// degrees.
-										if (temp > 1.0f) {
-												temp = 1.0f;
+										if (sin_double_angle > 1.0f) {
+												sin_double_angle = 1.0f;
 										}
-										float temprad = 0.5f * Mathf.Asin (temp);
-										float tempangle = temprad * 180 / 3.1415f;
+										float launch_angle_rad = 0.5f * Mathf.Asin (sin_double_angle);
+										float launch_angle_deg = launch_angle_rad * 180 / 3.1415f;
 					
 					
 										transform.rotation = Quaternion.LookRotation (g_my_fire_target.transform.position - g_my_battleship.transform.position);
 										// Pitches the camera up by the launch angle while keeping
 										// the yaw toward the target from the ship.
-										transform.localEulerAngles = new Vector3 (-1.0f * tempangle, transform.localEulerAngles.y, transform.localEulerAngles.z);
+										transform.localEulerAngles = new Vector3 (-1.0f * launch_angle_deg, transform.localEulerAngles.y, transform.localEulerAngles.z);
 					
-										// Start point and direction of the flight path; 744
+										// Start point and direction of the flight path; mode 3
 										// measures all later positions from these.
 										original_position = transform.position;
 										original_forward = transform.forward;
@@ -858,7 +858,7 @@ namespace RenriNia
 										camera_fly_height = 0.0f;
 										camera_fly_stop_time = 1000.0f;
 										camera_fly_reduce_speed = 1.0f;
-										// Factor 10 means unscaled time in 743 and 744; the 100
+										// Factor 10 means unscaled time in the mode 3 flight; the 100
 										// set in Start is replaced here before any flight.
 										camera_fly_reduce_factor = 10.0f;
 										houdan_grabity_down_length = 0.0f;
@@ -1137,15 +1137,15 @@ namespace RenriNia
 						watch_height = 8 + 30.0f * Random.value;
 						watch_speed = 0.5f * (0.5f - Random.value);
 						// Front watch keeps +1 here; only direction 1 flips it to the stern.
-						temp_front_rear = 1.0f;
+						front_rear_sign = 1.0f;
 						torpedo_watch_end_request = 0;
 						if (watch_torpedo_direction == 1) {
-								temp_front_rear = -1.0f;
+								front_rear_sign = -1.0f;
 						}
 						// Either side of the ship, chosen at random.
-						temp_sign = 1.0f;
+						side_sign = 1.0f;
 						if (Random.value > 0.5f) {
-								temp_sign = -1.0f;
+								side_sign = -1.0f;
 						}
 						// Minimum time the torpedo view holds after an end request.
 						torpedo_watch_timer = 4.0f;
@@ -1169,14 +1169,14 @@ namespace RenriNia
 						watch_length = 10 + 100.0f * Random.value;
 						watch_height = 8 + 30.0f * Random.value;
 						watch_speed = 0.5f * (0.5f - Random.value);
-						temp_front_rear = 1.0f;
+						front_rear_sign = 1.0f;
 						torpedo_watch_end_request = 0;
 						if (watch_torpedo_direction == 1) {
-								temp_front_rear = -1.0f;
+								front_rear_sign = -1.0f;
 						}
-						temp_sign = 1.0f;
+						side_sign = 1.0f;
 						if (Random.value > 0.5f) {
-								temp_sign = -1.0f;
+								side_sign = -1.0f;
 						}
 						torpedo_watch_timer = 4.0f;
 						plane_watch_position_sel++;
@@ -1206,7 +1206,7 @@ namespace RenriNia
 				public void OnFiremode ()
 				{
 						// Putting the camera back on the ship and the target on the enemy restores
-						// what mode 2 needs at 636.
+						// what mode 2 needs.
 						transform.position = g_my_battleship.transform.position + new Vector3 (0, 30, 0);
 						transform.parent = g_my_battleship.transform;
 						g_my_fire_target.transform.position = g_enemy_battleship.transform.position;
