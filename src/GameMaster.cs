@@ -95,16 +95,16 @@ public class GameMaster : MonoBehaviour {
 			game_total_time_copy = 60;	
 		}
 		if(game_manager.gamegod_ads_privilege1==72){
-			game_total_time_copy = 1000;		
+			game_total_time_copy = GAME_TOTAL_TIME;		
 		}
 		if(game_manager.gamegod_bonus_stage>9){		//Add_20160314	for Bonus_stage
-			game_total_time_copy = 1000;
+			game_total_time_copy = GAME_TOTAL_TIME;
 			if(game_manager.gamegod_bonus_stage>19){
 				if(game_manager.gamegod_ads_privilege1==72){
-					game_total_time_copy = 1000;	
+					game_total_time_copy = GAME_TOTAL_TIME;	
 				}
 				else{
-					game_total_time_copy = GameMaster.GAME_TOTAL_TIME_NORMAL;	
+					game_total_time_copy = GAME_TOTAL_TIME_NORMAL;	
 				}
 			}
 
@@ -204,8 +204,8 @@ public class GameMaster : MonoBehaviour {
 		if(timer_1second>=1.0f&&game_time_step<game_total_time_copy){//every 1sec.
 			timer_1second = 0.0f;
 			historian_data_status[game_time_step] = 1;
-			myship_position[game_time_step].x = 1.0f*g_my_battleship.transform.position.x;
-			myship_position[game_time_step].y = 1.0f*g_my_battleship.transform.position.z;
+			myship_position[game_time_step].x = g_my_battleship.transform.position.x;
+			myship_position[game_time_step].y = g_my_battleship.transform.position.z;
 			myship_direction_y[game_time_step] = g_my_battleship.transform.eulerAngles.y;
 			myship_HP[game_time_step] = g_my_battleship.GetComponent<ship_navigate>().ship_HP;
 			if(myship_identify==0){
@@ -285,22 +285,22 @@ public class GameMaster : MonoBehaviour {
 				if(my_x>2800){
 					// The (int) cast truncates toward zero, so z = -250 snaps to -200 and z = 250
 					// snaps to 200.
-					g_boder_object_x.transform.position = new Vector3(3000.0f,-60.0f,100.0f*(int)(my_z/100));
+					g_boder_object_x.transform.position = new Vector3(BORDER_X_MAX_COPY,-60.0f,100.0f*(int)(my_z/100));
 					out_of_area = 1;
 				}
 				else if(my_x<(-2800)){
-					g_boder_object_x.transform.position = new Vector3(-3000.0f,-60.0f,100.0f*(int)(my_z/100));
+					g_boder_object_x.transform.position = new Vector3(BORDER_X_MIN_COPY,-60.0f,100.0f*(int)(my_z/100));
 					out_of_area = 1;
 				}
 				else{
 					g_boder_object_x.transform.position = new Vector3(300.0f,-1000.0f,100.0f);
 				}
 				if(my_z>2800){
-					g_boder_object_z.transform.position = new Vector3(100.0f*(int)(my_x/100),-60.0f,3000.0f);
+					g_boder_object_z.transform.position = new Vector3(100.0f*(int)(my_x/100),-60.0f,BORDER_Y_MAX_COPY);
 					out_of_area = 1;
 				}
 				else if(my_z<(-2800)){
-					g_boder_object_z.transform.position = new Vector3(100.0f*(int)(my_x/100),-60.0f,-3000.0f);
+					g_boder_object_z.transform.position = new Vector3(100.0f*(int)(my_x/100),-60.0f,BORDER_Y_MIN_COPY);
 					out_of_area = 1;
 				}
 				else{
@@ -361,21 +361,21 @@ public class GameMaster : MonoBehaviour {
 			linerenderer.useWorldSpace = false; 
 			// Every second recorded so far becomes one line vertex, taken from local space.
 			linerenderer.SetVertexCount(drawed_point);
-			float distance = g_gamemaster_enemy.GetComponent<GameMaster>().event_max_position_x;
-			if(event_max_position_x<distance){
-				event_max_position_x = distance;
+			float enemy_event_position = g_gamemaster_enemy.GetComponent<GameMaster>().event_max_position_x;
+			if(event_max_position_x<enemy_event_position){
+				event_max_position_x = enemy_event_position;
 			}
-			distance = g_gamemaster_enemy.GetComponent<GameMaster>().event_min_position_x;
-			if(event_min_position_x>distance){
-				event_min_position_x = distance;
+			enemy_event_position = g_gamemaster_enemy.GetComponent<GameMaster>().event_min_position_x;
+			if(event_min_position_x>enemy_event_position){
+				event_min_position_x = enemy_event_position;
 			}
-			distance = g_gamemaster_enemy.GetComponent<GameMaster>().event_max_position_y;
-			if(event_max_position_y<distance){
-				event_max_position_y = distance;
+			enemy_event_position = g_gamemaster_enemy.GetComponent<GameMaster>().event_max_position_y;
+			if(event_max_position_y<enemy_event_position){
+				event_max_position_y = enemy_event_position;
 			}
-			distance = g_gamemaster_enemy.GetComponent<GameMaster>().event_min_position_y;
-			if(event_min_position_y>distance){
-				event_min_position_y = distance;
+			enemy_event_position = g_gamemaster_enemy.GetComponent<GameMaster>().event_min_position_y;
+			if(event_min_position_y>enemy_event_position){
+				event_min_position_y = enemy_event_position;
 			}
 			// The map is centred on the midpoint of both ships' combined bounds, scaled down by
 			// 20. The y offset is also shifted by a further 20. For example, x bounds of -400 and
@@ -383,7 +383,7 @@ public class GameMaster : MonoBehaviour {
 			offset_x = ((event_max_position_x+event_min_position_x)/2.0f)/MAP_GAIN_DISTANCE;
 			offset_y = ((event_max_position_y+event_min_position_y)/2.0f)/MAP_GAIN_DISTANCE- MAP_GAIN_DISTANCE;
 			
-			float prev_HP,x_pos,y_pos;
+			float prev_HP,plot_center_z,plot_center_x;
 			int isfinish_my_ship;
 			prev_HP = myship_HP[0];
 			isfinish_my_ship = 0;
@@ -459,15 +459,15 @@ public class GameMaster : MonoBehaviour {
 				myshipfire_error_distance = 0.0f;
 				enemyshipfire_error_distance = 0.0f;
 				
-				x_pos = 1954.0f;
-				y_pos = 2021.0f;
-				y_pos = 1982.7f;
-				Instantiate(prefab_meichu_micro_panel,new Vector3(y_pos,-174.0f,x_pos),Quaternion.Euler(0,-180,0));
+				plot_center_z = 1954.0f;
+				plot_center_x = 2021.0f;
+				plot_center_x = 1982.7f;
+				Instantiate(prefab_meichu_micro_panel,new Vector3(plot_center_x,-174.0f,plot_center_z),Quaternion.Euler(0,-180,0));
 				for(int i=0;i<HOUDAN_DATA_NUMBER;i++){
 					if(h_status_array[i]!=-1){
 						if(h_status_array[i]==0){
 							enemyshipfire_num++;
-							y_pos = 1982.7f;
+							plot_center_x = 1982.7f;
 							enemyshipfire_error_distance += h_error_distance_array[i];
 							if(h_hit_array[i]==1){
 								enemyshiphit_num++;
@@ -484,7 +484,7 @@ public class GameMaster : MonoBehaviour {
 						}
 						else{
 							myshipfire_num++;
-							y_pos = 2021.0f;
+							plot_center_x = 2021.0f;
 							myshipfire_error_distance += h_error_distance_array[i];
 							if(h_hit_array[i]==1){
 								myshiphit_num++;
@@ -497,16 +497,16 @@ public class GameMaster : MonoBehaviour {
 								}
 							}
 						}
-						x_pos = 1954.0f;
+						plot_center_z = 1954.0f;
 						if(h_hit_array[i]==0){
 							// The shell scatter plot places each shot's x/y error, divided by 30,
 							// around a fixed centre. Shots with status 0 are the opponent's and
 							// are centred on 1982.7. All other shots are the player's and are
 							// centred on 2021.
-							Instantiate(prefab_hazure_panel,new Vector3(h_x_err_array[i]/30.0f+y_pos,-174f,h_y_err_array[i]/30.0f+x_pos),Quaternion.Euler(0,-180,0));
+							Instantiate(prefab_hazure_panel,new Vector3(h_x_err_array[i]/30.0f+plot_center_x,-174f,h_y_err_array[i]/30.0f+plot_center_z),Quaternion.Euler(0,-180,0));
 						}
 						else{
-							Instantiate(prefab_meichu_micro_panel,new Vector3(h_x_err_array[i]/30.0f+y_pos,-174f,h_y_err_array[i]/30.0f+x_pos),Quaternion.Euler(0,-180,0));
+							Instantiate(prefab_meichu_micro_panel,new Vector3(h_x_err_array[i]/30.0f+plot_center_x,-174f,h_y_err_array[i]/30.0f+plot_center_z),Quaternion.Euler(0,-180,0));
 						}
 					}
 				}
@@ -520,16 +520,16 @@ public class GameMaster : MonoBehaviour {
 				// The summed error, which was already doubled when stored, is doubled again and
 				// then averaged. For example, stored errors of 10 and 30 give (40 * 2) / 2 = 40.
 				myshipfire_error_distance = myshipfire_error_distance*2.0f/myshipfire_num;
-				float rate1f = 100.0f*myshiphit_num/myshipfire_num;
-				float rate2f = 100.0f*myshipcritical_num/myshipfire_num;
-				ui_text_mystatistics.text = "Your Result \n Fire Number= "+myshipfire_num.ToString()+" \n MeanErr= "+myshipfire_error_distance.ToString("F1")+" m \n HitRate= "+rate1f.ToString("F1")+" % \n CriticalRate= "+rate2f.ToString("F1")+" %";
+				float hit_rate = 100.0f*myshiphit_num/myshipfire_num;
+				float critical_rate = 100.0f*myshipcritical_num/myshipfire_num;
+				ui_text_mystatistics.text = "Your Result \n Fire Number= "+myshipfire_num.ToString()+" \n MeanErr= "+myshipfire_error_distance.ToString("F1")+" m \n HitRate= "+hit_rate.ToString("F1")+" % \n CriticalRate= "+critical_rate.ToString("F1")+" %";
 				if(enemyshipfire_num==0){
 					enemyshipfire_num = 1;
 				}
 				enemyshipfire_error_distance = enemyshipfire_error_distance*2.0f/enemyshipfire_num;
-				rate1f = 100.0f*enemyshiphit_num/enemyshipfire_num;
-				rate2f = 100.0f*enemyshipcritical_num/enemyshipfire_num;
-				ui_text_enemystatistics.text = "Opponent Result \n Fire Number= "+enemyshipfire_num.ToString()+" \n MeanErr= "+enemyshipfire_error_distance.ToString("F1")+" m \n HitRate= "+rate1f.ToString("F1")+" % \n CriticalRate= "+rate2f.ToString("F1")+" %";				
+				hit_rate = 100.0f*enemyshiphit_num/enemyshipfire_num;
+				critical_rate = 100.0f*enemyshipcritical_num/enemyshipfire_num;
+				ui_text_enemystatistics.text = "Opponent Result \n Fire Number= "+enemyshipfire_num.ToString()+" \n MeanErr= "+enemyshipfire_error_distance.ToString("F1")+" m \n HitRate= "+hit_rate.ToString("F1")+" % \n CriticalRate= "+critical_rate.ToString("F1")+" %";				
 				
 				// Each ship's final HP is the lower of the value tallied from recorded shells and
 				// the ship's live HP (which rams also take), floored at 0.
@@ -555,8 +555,8 @@ public class GameMaster : MonoBehaviour {
 
 				// HP is turned into whole points by dividing by 20 and truncating. 100 HP gives 5
 				// points and 59 HP gives 2, so decision results compare in 20 HP bands.
-				my_hp_point = (int)(final_myship_HP/MAP_GAIN_DISTANCE);
-				enemy_hp_point = (int)(final_enemyship_HP/MAP_GAIN_DISTANCE);
+				my_hp_point = (int)(final_myship_HP/20.0f);
+				enemy_hp_point = (int)(final_enemyship_HP/20.0f);
 				Debug.Log("my_hp_point, enemy_hp_point = "+my_hp_point.ToString()+"  "+enemy_hp_point.ToString());
 				game_manager.gamegod_lastgame_result = 0;
 				if(final_enemyship_HP<=0.0f&&final_myship_HP>0.0f){	//enemy_ship_sink,my_ship_Survival
@@ -564,9 +564,9 @@ public class GameMaster : MonoBehaviour {
 					game_manager.gamegod_kowin_num += 1;
 					temp_ko_win = 1;
 					// A sinking win stores 100 here and the win branch below adds 1, giving 101.
-					// That passes the check against GAME_TOTAL_TIME/10, which is 100, when the
+					// That passes the check against 100 when the
 					// battle point is worked out.
-					game_manager.gamegod_lastgame_result = GameMaster.HOUDAN_DATA_NUMBER_NORMA;
+					game_manager.gamegod_lastgame_result = 100;
 				}
 				else if(final_myship_HP<=0.0f&&final_enemyship_HP>0.0f){	//my_ship_sink, enemy_ship_Survival
 					my_win_bonus_point = -3;
@@ -694,19 +694,19 @@ public class GameMaster : MonoBehaviour {
 				game_manager.gamegod_lastgame_win_point = my_win_total_point;
 				// The default battle point is the win point divided by 10. It is replaced below
 				// whenever gamegod_my_level is 1 or more.
-				float get_battle_point = 1.0f*game_manager.gamegod_lastgame_win_point/10.0f;
+				float get_battle_point = game_manager.gamegod_lastgame_win_point/10.0f;
 				if(game_manager.gamegod_my_level>=1){
 					// The tiers depend on lastgame_result. At 100 or more the point is level + 1,
 					// at 10 or more it is level, and otherwise it is level - 1. A loss leaves the
 					// result at -1 and a plain draw leaves it at 0.
-					if(game_manager.gamegod_lastgame_result>=GAME_TOTAL_TIME/10){
+					if(game_manager.gamegod_lastgame_result>=100){
 						get_battle_point = game_manager.gamegod_my_level+1.0f;
 					}
 					else if(game_manager.gamegod_lastgame_result>=10){
-						get_battle_point = 1.0f*game_manager.gamegod_my_level;
+						get_battle_point = game_manager.gamegod_my_level;
 					}
 					else{
-						get_battle_point = 1.0f*game_manager.gamegod_my_level-1.0f;
+						get_battle_point = game_manager.gamegod_my_level-1.0f;
 					}
 				}
 				ui_text_mywinpoint.enabled = true;
@@ -751,10 +751,10 @@ public class GameMaster : MonoBehaviour {
 				h_hit_array[houdan_data_pointer] = h_hit;
 				h_HP_array[houdan_data_pointer] = h_HP;
 				// All distances and errors are stored at twice the value passed in.
-				h_error_distance_array[houdan_data_pointer] = 1.0f*h_error_distance*2.0f;
-				h_fire_distance_array[houdan_data_pointer] = 1.0f*h_fire_distance*2.0f;
-				h_x_err_array[houdan_data_pointer] = 1.0f*x_error*2.0f;
-				h_y_err_array[houdan_data_pointer] = 1.0f*y_error*2.0f;
+				h_error_distance_array[houdan_data_pointer] = h_error_distance*2.0f;
+				h_fire_distance_array[houdan_data_pointer] = h_fire_distance*2.0f;
+				h_x_err_array[houdan_data_pointer] = x_error*2.0f;
+				h_y_err_array[houdan_data_pointer] = y_error*2.0f;
 				houdan_data_pointer += 1;
 			}
 		}
