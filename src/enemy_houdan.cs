@@ -61,8 +61,8 @@ public class enemy_houdan : MonoBehaviour {
 	private int not_bonus_nomal_game_hit;
 	private int carrier_scan_id;
 
-	private ship_navigate sngt;
-	private ship_navigate myship;
+	private ship_navigate target_ship;
+	private ship_navigate firing_ship;
 	public carrier_control hit_carrier_control;
 
 
@@ -140,10 +140,9 @@ public class enemy_houdan : MonoBehaviour {
 		enemy_houdan_trace_active=0;
 		distance_damage_factor=1.0f;
 
-		// sngt is the ship that takes damage, while myship, the ship that fired, supplies
-		// houdan_energy_factor.
-		sngt = g_fire_target.GetComponent<ship_navigate>();
-		myship = (myship_identify==1 ? g_my_battleship : g_enemy_battleship).GetComponent<ship_navigate>();
+		// target_ship takes the damage, while firing_ship supplies houdan_energy_factor.
+		target_ship = g_fire_target.GetComponent<ship_navigate>();
+		firing_ship = (myship_identify==1 ? g_my_battleship : g_enemy_battleship).GetComponent<ship_navigate>();
 
 	}
 
@@ -316,7 +315,7 @@ public class enemy_houdan : MonoBehaviour {
 			// over later frames.
 			if(one_shot_enable!=0){
 				one_shot_enable=0;
-				if((transform.position.y>4.0f)&&(sngt.gametime_over!=1)){//普段はOKだが、制限時間終了時には弾着しない。
+				if((transform.position.y>4.0f)&&(target_ship.gametime_over!=1)){//普段はOKだが、制限時間終了時には弾着しない。
 
 
 					// Damage scales with flight time, from 2.6 at launch down to 0.5 at 7 s (e.g.
@@ -359,7 +358,7 @@ public class enemy_houdan : MonoBehaviour {
 						// 60 base damage; anything else scores up to 10.
 						if(Vector3.Distance(transform.position,g_fire_target.transform.position)<22.0f){//20mで届いてない。
 							//   exploid_radius = 21.66
-							delta_HP = 60.0f*Random.value*myship.houdan_energy_factor*distance_damage_factor;
+							delta_HP = 60.0f*Random.value*firing_ship.houdan_energy_factor*distance_damage_factor;
 							// The three defence reductions apply only to shells aimed at the
 							// player and multiply together: all three leave 0.7*0.7*0.7 = 0.343 of
 							// the damage.
@@ -376,13 +375,13 @@ public class enemy_houdan : MonoBehaviour {
 								delta_HP=600.0f*Random.value;
 							}
 							if(game_manager.gamegod_debug_mynodamage==1 && myship_identify==0){
-								sngt.ship_HP=sngt.ship_HP;
+								target_ship.ship_HP=target_ship.ship_HP;
 							}else{
-								sngt.ship_HP -=  delta_HP;
+								target_ship.ship_HP -=  delta_HP;
 							}
 						}else{
 							// Near hits can still damage steering or screws, checked below.
-							delta_HP = 10.0f*Random.value*myship.houdan_energy_factor*distance_damage_factor;
+							delta_HP = 10.0f*Random.value*firing_ship.houdan_energy_factor*distance_damage_factor;
 							if(game_manager.gamegod_bougyo_up1==1 && myship_identify==0){ //もし、DEFアイテム所時は、30%ダメージを減らす.
 								delta_HP*=0.7f;
 							}
@@ -396,9 +395,9 @@ public class enemy_houdan : MonoBehaviour {
 								delta_HP=100.0f*Random.value;
 							}
 							if(game_manager.gamegod_debug_mynodamage==1 && myship_identify==0){
-								sngt.ship_HP=sngt.ship_HP;
+								target_ship.ship_HP=target_ship.ship_HP;
 							}else{
-								sngt.ship_HP -=  delta_HP;
+								target_ship.ship_HP -=  delta_HP;
 							}
 
 
@@ -406,11 +405,11 @@ public class enemy_houdan : MonoBehaviour {
 							//もし弾着が船尾付近(z-65)の半径17mなら、確率で舵やスクリューを故障させる。ＤＥＦアイテム所時は、70％現象。
 							if( Vector3.Distance( transform.position , g_fire_target.transform.position-g_fire_target.transform.forward*65 ) < 17 && game_manager.gamegod_bougyo_up2!=1){ //DEF2ならノーダメージ。
 								if(game_manager.gamegod_bougyo_up1!=1){
-									if(Random.value<0.05f)	sngt.ship_steering_factor=0.1f; //楫取り故障
-									if(Random.value>0.95f)	sngt.ship_screw_factor=0.1f;//スクリュー故障
+									if(Random.value<0.05f)	target_ship.ship_steering_factor=0.1f; //楫取り故障
+									if(Random.value>0.95f)	target_ship.ship_screw_factor=0.1f;//スクリュー故障
 								}else{
-									if(Random.value<0.015f)	sngt.ship_steering_factor=0.1f; //DEF1の時は1.5％
-									if(Random.value>0.985f)	sngt.ship_screw_factor=0.1f;
+									if(Random.value<0.015f)	target_ship.ship_steering_factor=0.1f; //DEF1の時は1.5％
+									if(Random.value>0.985f)	target_ship.ship_screw_factor=0.1f;
 								}
 							}
 						}
@@ -430,10 +429,10 @@ public class enemy_houdan : MonoBehaviour {
 					}else if(not_bonus_nomal_game_hit==1){//試合数が少ない連戦(2018/09/15)20180914-2130
 						if(Vector3.Distance(transform.position,g_fire_target.transform.position)<10.0f){
 							delta_HP = 140.0f*Random.value;
-							sngt.ship_HP-=delta_HP;
+							target_ship.ship_HP-=delta_HP;
 						}else{
 							delta_HP = 80.0f*Random.value;
-							sngt.ship_HP-=delta_HP;
+							target_ship.ship_HP-=delta_HP;
 						}
 					}
 

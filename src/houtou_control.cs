@@ -8,8 +8,8 @@ using UnityEngine.UI;
 
 public class houtou_control : MonoBehaviour {
     /// <summary>
-    /// Constants are not read in this class; the counts actually used come from Start and
-    /// ship_navigate.
+    /// Start sets each turret's first shell count from these; the counts used in battle then come
+    /// from ship_navigate.
     /// </summary>
     public const int MY_HOUDAN_NUMBER_PER_CANON = 5; //各主砲あたり5発しか使えない
     public const int ENEMY_HOUDAN_NUMBER_PER_CANON = 30; //敵の砲弾は30発
@@ -58,15 +58,15 @@ public class houtou_control : MonoBehaviour {
     private int gun_fail_model_enable; //砲塔が使用不能になった直後の1フレーム
     private int triple_shot; //3射同時発砲フラグ（game masterから誤発射防止用の値を取得してコピー）
 
-    private ship_navigate sngt; //コードの記述を削減するために、get componentを省略できるように、クラスをインスタンス化しておく
+    private ship_navigate parent_ship; //コードの記述を削減するために、get componentを省略できるように、クラスをインスタンス化しておく
 
     private float triple_gun_error_factor; //三連装砲のブレ
 
     void Start () {
         // Turret child names must match these exact strings or the lookup fails.
-        g_canon = (GameObject)transform.FindChild("yamato main cannon rev4 151014").gameObject;
-        g_parent_battleship = (GameObject)transform.parent.gameObject;
-        g_yamato_houtou_cover = (GameObject)transform.gameObject.transform.FindChild("yamato_houtou 151109 R4").gameObject;
+        g_canon = transform.FindChild("yamato main cannon rev4 151014").gameObject;
+        g_parent_battleship = transform.parent.gameObject;
+        g_yamato_houtou_cover = transform.FindChild("yamato_houtou 151109 R4").gameObject;
         if(g_yamato_houtou_cover == null)
         {
             Debug.Log("can'd find child houtou cover");
@@ -83,18 +83,18 @@ public class houtou_control : MonoBehaviour {
         {
             g_fire_target = GameObject.Find("myyamato"); //射撃目標はmyyamato
             enemy_ship_speed = 10f; //初期化
-            front_houtou_houdan_num = 30;
-            rear_houtou_houdan_num = 30;
+            front_houtou_houdan_num = ENEMY_HOUDAN_NUMBER_PER_CANON;
+            rear_houtou_houdan_num = ENEMY_HOUDAN_NUMBER_PER_CANON;
         }
         else //自分の艦船であれば
         {
             g_fire_target = GameObject.Find("myyamato_fire_target_null"); //目標はmyyamato_fire_target_null
             enemy_ship_speed = 0;
-            front_houtou_houdan_num = 5;
-            rear_houtou_houdan_num = 5;
+            front_houtou_houdan_num = MY_HOUDAN_NUMBER_PER_CANON;
+            rear_houtou_houdan_num = MY_HOUDAN_NUMBER_PER_CANON;
 
         }
-        sngt = g_parent_battleship.GetComponent<ship_navigate>();
+        parent_ship = g_parent_battleship.GetComponent<ship_navigate>();
 
         triple_gun_error_factor = 1f;
 
@@ -199,21 +199,21 @@ public class houtou_control : MonoBehaviour {
                     {
                         // Ammo per turret is taken from ship_navigate here, replacing the values
                         // set in Start.
-                        front_houtou_houdan_num = sngt.houtou_1st_houdan_initial;
-                        sngt.houtou_1st_houdan_remain = front_houtou_houdan_num; //game masterの変数というのは少なくともyamatoでは発射数などを示すのに参照している所がないので、ポイントす変数にはしなかった
+                        front_houtou_houdan_num = parent_ship.houtou_1st_houdan_initial;
+                        parent_ship.houtou_1st_houdan_remain = front_houtou_houdan_num; //game masterの変数というのは少なくともyamatoでは発射数などを示すのに参照している所がないので、ポイントす変数にはしなかった
                         ui_text_1st_battery.text = front_houtou_houdan_num.ToString();
                     }
                     else //二番砲塔
                     {
-                        front_houtou_houdan_num = sngt.houtou_2nd_houdan_initial;
-                        sngt.houtou_2nd_houdan_remain = front_houtou_houdan_num; //game masterの変数というのは少なくともyamatoでは発射数などを示すのに参照している所がないので、ポイントす変数にはしなかった
+                        front_houtou_houdan_num = parent_ship.houtou_2nd_houdan_initial;
+                        parent_ship.houtou_2nd_houdan_remain = front_houtou_houdan_num; //game masterの変数というのは少なくともyamatoでは発射数などを示すのに参照している所がないので、ポイントす変数にはしなかった
                         ui_text_2nd_battery.text = front_houtou_houdan_num.ToString();
                     }
                 }
                 else
                 {
-                    rear_houtou_houdan_num = sngt.houtou_3rd_houdan_initial;
-                    sngt.houtou_3rd_houdan_remain = rear_houtou_houdan_num; //game masterの変数というのは少なくともyamatoでは発射数などを示すのに参照している所がないので、ポイントす変数にはしなかった
+                    rear_houtou_houdan_num = parent_ship.houtou_3rd_houdan_initial;
+                    parent_ship.houtou_3rd_houdan_remain = rear_houtou_houdan_num; //game masterの変数というのは少なくともyamatoでは発射数などを示すのに参照している所がないので、ポイントす変数にはしなかった
                     ui_text_3rd_battery.text = rear_houtou_houdan_num.ToString();
                 }
             }
@@ -245,18 +245,18 @@ public class houtou_control : MonoBehaviour {
             // Damage flags are packed as decimal digits: hundreds for the rear turret, tens for
             // the second, ones for the first. Each block strips its digit before the next digit is
             // read.
-            int my_canon_house_status = g_parent_battleship.GetComponent<ship_navigate>().canon_houtou_ship_status; //対象となる艦船で、使用できない砲塔が結構結構あるかを示すフラグ
+            int canon_houtou_status = g_parent_battleship.GetComponent<ship_navigate>().canon_houtou_ship_status; //対象となる艦船で、使用できない砲塔が結構結構あるかを示すフラグ
             
             // Subtracting here only alters the local copy, so the flag is decoded again every
             // frame.
             if (rear_identify == 1) // false:主砲が後部ではない// true:主砲が後部
             {
                 //船尾後部主砲の制御部
-                if (my_canon_house_status > 99)
+                if (canon_houtou_status > 99)
                 {
                     gun3_fail = 1;
                     thisgun_fail = 1;
-                    my_canon_house_status -= 100; //bit判定に向けてフラグ情報を100減算
+                    canon_houtou_status -= 100; //bit判定に向けてフラグ情報を100減算
                 }
                 //自分の艦船が選択されている時は、砲弾ステータスとその数を画面に表示する
                 if (myship_identify == 1)
@@ -264,36 +264,36 @@ public class houtou_control : MonoBehaviour {
                     if (gun3_fail == 1)
                     {
                         ui_text_3rd_battery.text = "Fail";
-                        sngt.houtou_3rd_houdan_remain = 0; //game masterの変数というのは少なくともyamatoでは発射数などを示すのに参照している所がないので、ポイントす変数にはしなかった
+                        parent_ship.houtou_3rd_houdan_remain = 0; //game masterの変数というのは少なくともyamatoでは発射数などを示すのに参照している所がないので、ポイントす変数にはしなかった
                     }
                     if (myship_houtou_status == 0 || gun3_fail == 1)
                     {
                         // myship_houtou_status is a 3-bit mask of ready turrets: bit 4 rear, bit 2
                         // second, bit 1 first. Clearing one bit keeps the other two.
-                        sngt.myship_houtou_status &= 3;
+                        parent_ship.myship_houtou_status &= 3;
                     }
                     else
                     {
-                        sngt.myship_houtou_status |= 4;
+                        parent_ship.myship_houtou_status |= 4;
                     }
                 }
             }
             // Rear digit is stripped for every turret so the tens check below reads only the
             // second turret's flag.
-            if (my_canon_house_status > 99)
+            if (canon_houtou_status > 99)
             {
-                my_canon_house_status -= 100; //bit判定に向けてフラグ情報を100減算
+                canon_houtou_status -= 100; //bit判定に向けてフラグ情報を100減算
             }
             if (rear_identify == 0 && front_battery_order == 1) // false:主砲が後部ではない// true:主砲が後部
             {
                 //主砲が前側の二番砲塔であれば
 
                 //船首後部主砲の制御部
-                if (my_canon_house_status > 9)
+                if (canon_houtou_status > 9)
                 {
                     gun2_fail = 1;
                     thisgun_fail = 1;
-                    my_canon_house_status -= 10; //bit判定に向けてフラグ情報を10減算
+                    canon_houtou_status -= 10; //bit判定に向けてフラグ情報を10減算
                 }
                 //自分の艦船が選択されている時は、砲弾ステータスとその数を画面に表示する
                 if (myship_identify == 1)
@@ -301,28 +301,28 @@ public class houtou_control : MonoBehaviour {
                     if (gun2_fail == 1)
                     {
                         ui_text_2nd_battery.text = "Fail";
-                        sngt.houtou_2nd_houdan_remain = 0; //game masterの変数というのは少なくともyamatoでは発射数などを示すのに参照している所がないので、ポイントす変数にはしなかった
+                        parent_ship.houtou_2nd_houdan_remain = 0; //game masterの変数というのは少なくともyamatoでは発射数などを示すのに参照している所がないので、ポイントす変数にはしなかった
                     }
                     if (myship_houtou_status == 0 || gun2_fail == 1)
                     {
-                        sngt.myship_houtou_status &= 5;
+                        parent_ship.myship_houtou_status &= 5;
                     }
                     else
                     {
-                        sngt.myship_houtou_status |= 2;
+                        parent_ship.myship_houtou_status |= 2;
                     }
                 }
             }
-            if (my_canon_house_status > 9)
+            if (canon_houtou_status > 9)
             {
-                my_canon_house_status -= 10; //bit判定に向けてフラグ情報を10減算
+                canon_houtou_status -= 10; //bit判定に向けてフラグ情報を10減算
             }
             if (rear_identify == 0 && front_battery_order == 0) // false:主砲が後部ではない// true:主砲が後部
             {
                 //主砲が前側の一番砲塔であれば
 
                 //船首前部主砲の制御部
-                if (my_canon_house_status == 1)
+                if (canon_houtou_status == 1)
                 {
                     gun1_fail = 1;
                     thisgun_fail = 1;
@@ -333,15 +333,15 @@ public class houtou_control : MonoBehaviour {
                     if (gun1_fail == 1)
                     {
                         ui_text_1st_battery.text = "Fail";
-                        sngt.houtou_1st_houdan_remain = 0; //game masterの変数というのは少なくともyamatoでは発射数などを示すのに参照している所がないので、ポイントす変数にはしなかった
+                        parent_ship.houtou_1st_houdan_remain = 0; //game masterの変数というのは少なくともyamatoでは発射数などを示すのに参照している所がないので、ポイントす変数にはしなかった
                     }
                     if (myship_houtou_status == 0 || gun1_fail == 1)
                     {
-                        sngt.myship_houtou_status &= 6;
+                        parent_ship.myship_houtou_status &= 6;
                     }
                     else
                     {
-                        sngt.myship_houtou_status |= 1;
+                        parent_ship.myship_houtou_status |= 1;
                     }
                 }
             }
@@ -374,7 +374,7 @@ public class houtou_control : MonoBehaviour {
                         fire_time = 3f;
                         // Salvo mode is read from the ship at the moment of firing, not cached
                         // between shots.
-                        triple_shot = sngt.all_gun_fire_status;
+                        triple_shot = parent_ship.all_gun_fire_status;
                         front_houtou_houdan_num--;
 
                         //射撃目標までの距離を取得
@@ -410,12 +410,12 @@ public class houtou_control : MonoBehaviour {
                             if (front_battery_order == 0)
                             {
                                 ui_text_1st_battery.text = front_houtou_houdan_num.ToString();
-                                sngt.houtou_1st_houdan_remain = front_houtou_houdan_num;
+                                parent_ship.houtou_1st_houdan_remain = front_houtou_houdan_num;
                             }
                             else
                             {
                                 ui_text_2nd_battery.text = front_houtou_houdan_num.ToString();
-                                sngt.houtou_2nd_houdan_remain = front_houtou_houdan_num;
+                                parent_ship.houtou_2nd_houdan_remain = front_houtou_houdan_num;
                             }
 
                         }
@@ -453,7 +453,7 @@ public class houtou_control : MonoBehaviour {
                             // Each extra shell gets a random tilt of up to ±2.5 degrees per axis
                             // times the spread factor. The tilt is applied to the first flash
                             // itself, so it builds up across the two extra shells.
-                            fire_particle_instance.transform.Rotate(5 * (0.5f-UnityEngine.Random.value) * triple_gun_error_factor,5 * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor,5 * (0.5f-UnityEngine.Random.value) * triple_gun_error_factor);
+                            fire_particle_instance.transform.Rotate(TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f-UnityEngine.Random.value) * triple_gun_error_factor,TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor,TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f-UnityEngine.Random.value) * triple_gun_error_factor);
                             Instantiate(
                                 prefab_fire_particle,
                                 fire_particle_instance.transform.position + new Vector3(2 * Mathf.Cos(0.0174f * g_canon.transform.rotation.eulerAngles.y),0,-2 * Mathf.Sin(0.0174f * g_canon.transform.rotation.eulerAngles.y)),
@@ -462,7 +462,7 @@ public class houtou_control : MonoBehaviour {
                                 prefab_enemy_houdan,
                                 fire_particle_instance.transform.position + new Vector3(2 * Mathf.Cos(0.0174f * g_canon.transform.rotation.eulerAngles.y), 0, -2 * Mathf.Sin(0.0174f * g_canon.transform.rotation.eulerAngles.y)),
                                 fire_particle_instance.transform.rotation);
-                            fire_particle_instance.transform.Rotate(5 * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor, 5 * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor, 5 * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor);
+                            fire_particle_instance.transform.Rotate(TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor, TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor, TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor);
                             Instantiate(
                                 prefab_fire_particle,
                                 fire_particle_instance.transform.position + new Vector3(-2 * Mathf.Cos(0.0174f * g_canon.transform.rotation.eulerAngles.y), 0, 2 * Mathf.Sin(0.0174f * g_canon.transform.rotation.eulerAngles.y)),
@@ -477,12 +477,12 @@ public class houtou_control : MonoBehaviour {
                         if (front_battery_order == 0 && myship_identify == 1)
                         {
                             ui_text_1st_battery.text = front_houtou_houdan_num.ToString();
-                            sngt.houtou_1st_houdan_remain = front_houtou_houdan_num;
+                            parent_ship.houtou_1st_houdan_remain = front_houtou_houdan_num;
                         }
                         else if(front_battery_order == 1 && myship_identify == 1)
                         {
                             ui_text_2nd_battery.text = front_houtou_houdan_num.ToString();
-                            sngt.houtou_2nd_houdan_remain = front_houtou_houdan_num;
+                            parent_ship.houtou_2nd_houdan_remain = front_houtou_houdan_num;
                         }
                     }
 
@@ -538,7 +538,7 @@ public class houtou_control : MonoBehaviour {
                     if (fire_time < 0 && all_fire_control > 5 && rear_houtou_houdan_num > 0 && gun3_fail == 0)
                     {
                         fire_time = 3f;
-                        triple_shot = sngt.all_gun_fire_status;
+                        triple_shot = parent_ship.all_gun_fire_status;
                         rear_houtou_houdan_num--;
                         //射撃目標までの距離を取得
                         fire_distance = Vector3.Distance(transform.position, g_fire_target.transform.position);
@@ -563,7 +563,7 @@ public class houtou_control : MonoBehaviour {
                             transform.rotation = Quaternion.LookRotation(
                                 g_fire_target.transform.position + target_shift_range - transform.position);
                             ui_text_3rd_battery.text = rear_houtou_houdan_num.ToString();
-                            sngt.houtou_3rd_houdan_remain = rear_houtou_houdan_num;
+                            parent_ship.houtou_3rd_houdan_remain = rear_houtou_houdan_num;
 
                         }
 
@@ -594,7 +594,7 @@ public class houtou_control : MonoBehaviour {
                         {
                             rear_houtou_houdan_num -= 2;
 
-                            fire_particle_instance.transform.Rotate(5 * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor, 5 * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor, 5 * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor);
+                            fire_particle_instance.transform.Rotate(TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor, TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor, TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor);
                             Instantiate(
                                 prefab_fire_particle,
                                 fire_particle_instance.transform.position + new Vector3(2 * Mathf.Cos(0.0174f * g_canon.transform.rotation.eulerAngles.y), 0, -2 * Mathf.Sin(0.0174f * g_canon.transform.rotation.eulerAngles.y)),
@@ -603,7 +603,7 @@ public class houtou_control : MonoBehaviour {
                                 prefab_enemy_houdan,
                                 fire_particle_instance.transform.position + new Vector3(2 * Mathf.Cos(0.0174f * g_canon.transform.rotation.eulerAngles.y), 0, -2 * Mathf.Sin(0.0174f * g_canon.transform.rotation.eulerAngles.y)),
                                 fire_particle_instance.transform.rotation);
-                            fire_particle_instance.transform.Rotate(5 * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor, 5 * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor, 5 * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor);
+                            fire_particle_instance.transform.Rotate(TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor, TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor, TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - UnityEngine.Random.value) * triple_gun_error_factor);
                             Instantiate(
                                 prefab_fire_particle,
                                 fire_particle_instance.transform.position + new Vector3(-2 * Mathf.Cos(0.0174f * g_canon.transform.rotation.eulerAngles.y), 0, 2 * Mathf.Sin(0.0174f * g_canon.transform.rotation.eulerAngles.y)),
@@ -618,7 +618,7 @@ public class houtou_control : MonoBehaviour {
                         if (myship_identify == 1)
                         {
                             ui_text_3rd_battery.text = rear_houtou_houdan_num.ToString();
-                            sngt.houtou_3rd_houdan_remain = rear_houtou_houdan_num;
+                            parent_ship.houtou_3rd_houdan_remain = rear_houtou_houdan_num;
                         }
                     }
 
