@@ -464,7 +464,7 @@ public class carrier_control : MonoBehaviour
 		//
 		if (my_carrier_enable == 0) {
 			// Disabled ships are parked 20000 away, and each one is offset by id.
-			transform.position = disabled_ship_position + (float)my_carrier_id * new Vector3 (200f, 0f, 0f);
+			transform.position = disabled_ship_position + my_carrier_id * new Vector3 (200f, 0f, 0f);
 		}
 		//
 		AudioSource[] sound_array = GetComponents<AudioSource> ();
@@ -572,11 +572,11 @@ public class carrier_control : MonoBehaviour
 							// Lays a 3 by 3 grid, each cell randomly wide (40 spacing) or tight (8
 							// spacing). The drop height grows with distance, and the whole pattern
 							// is led along the player's heading by speed times (3 - depth/5).
-							GameObject hockhock = (GameObject)Instantiate (prefab_headge_hock,new Vector3(target_position.x + 40f*xx + 30f*(Random.value-0.5f),(0.6f*current_distance + 12f*(xx + yy) + 20f*(Random.value-0.5f)),target_position.z + 40f*yy + 30f*(Random.value-0.5f)) + g_player_battleship.transform.forward * myyamato_velocity*(3f - g_player_battleship.transform.position.y/5f),Quaternion.LookRotation(new Vector3(0f,-10000f,0f) + transform.position));
-							hockhock.transform.parent = transform;
+							GameObject headge_hock = (GameObject)Instantiate (prefab_headge_hock,new Vector3(target_position.x + 40f*xx + 30f*(Random.value-0.5f),(0.6f*current_distance + 12f*(xx + yy) + 20f*(Random.value-0.5f)),target_position.z + 40f*yy + 30f*(Random.value-0.5f)) + g_player_battleship.transform.forward * myyamato_velocity*(3f - g_player_battleship.transform.position.y/5f),Quaternion.LookRotation(new Vector3(0f,-10000f,0f) + transform.position));
+							headge_hock.transform.parent = transform;
 						} else {
-							GameObject hockhock = (GameObject)Instantiate (prefab_headge_hock,new Vector3(target_position.x + 8f*xx + 6f*(Random.value-0.5f),(0.6f*current_distance + 12f*(xx + yy) + 20f*(Random.value-0.5f)),target_position.z + 8f*yy + 6f*(Random.value-0.5f)) + g_player_battleship.transform.forward * myyamato_velocity*(3f - g_player_battleship.transform.position.y/5f),Quaternion.LookRotation(new Vector3(0f,-10000f,0f) + transform.position));
-							hockhock.transform.parent = transform;
+							GameObject headge_hock = (GameObject)Instantiate (prefab_headge_hock,new Vector3(target_position.x + 8f*xx + 6f*(Random.value-0.5f),(0.6f*current_distance + 12f*(xx + yy) + 20f*(Random.value-0.5f)),target_position.z + 8f*yy + 6f*(Random.value-0.5f)) + g_player_battleship.transform.forward * myyamato_velocity*(3f - g_player_battleship.transform.position.y/5f),Quaternion.LookRotation(new Vector3(0f,-10000f,0f) + transform.position));
+							headge_hock.transform.parent = transform;
 						}
 					}
 				}
@@ -603,8 +603,7 @@ public class carrier_control : MonoBehaviour
 					if(Random.value < (90f + g_player_battleship.transform.position.y)/90f) { // high_probability if_close
 						// The detect marker is placed ahead of the player along its heading, by 5
 						// times its speed, plus a lead that grows as it goes deeper.
-						Vector3 temp_yamato_pos = (myyamato_velocity*5f - g_player_battleship.transform.position.y/5f)*g_player_battleship.transform.forward + g_player_battleship.transform.position;
-						g_my_yamato_detect_object.transform.position = temp_yamato_pos;
+						g_my_yamato_detect_object.transform.position = (myyamato_velocity*5f - g_player_battleship.transform.position.y/5f)*g_player_battleship.transform.forward + g_player_battleship.transform.position;
 						destroyer_submarine_found_frag = 1;
 						g_player_battleship.GetComponent<ship_navigate>().detect_text_display_request_timer = 3f; // after_found_3sec will display dtct_sign.
 					}
@@ -620,8 +619,7 @@ public class carrier_control : MonoBehaviour
 			torpedo_find_enable = 0;
 			destroyer_submarine_found_frag = 1;
 			fleet_found_torpedo = 1;
-			Vector3 temp_yamato_pos = g_player_battleship.transform.position;
-			g_my_yamato_detect_object.transform.position = temp_yamato_pos;
+			g_my_yamato_detect_object.transform.position = g_player_battleship.transform.position;
 		}
 		
 		// canon_houdan
@@ -907,10 +905,10 @@ public class carrier_control : MonoBehaviour
 				// Converts a point 70 units ahead of this bow into the other ship's local space. A
 				// local x within plus or minus 8 means the bow is on the other ship's centreline,
 				// which counts as a ram rather than sailing alongside.
-				Vector3 temp_xyz = g_carrier_0.transform.InverseTransformPoint (transform.position + transform.forward*70f);
+				Vector3 bow_point_local = g_carrier_0.transform.InverseTransformPoint (transform.position + transform.forward*70f);
 				// collision_send_ena makes this ship deal at most one ram in its lifetime. The
 				// rammed ship is damaged later, in its own Update, through OnCollisionReceive.
-				if(temp_xyz.x < 8f && temp_xyz.x > -8f && collision_send_ena == 1) {
+				if(bow_point_local.x < 8f && bow_point_local.x > -8f && collision_send_ena == 1) {
 					// dec_HP
 					
 					sound_big_explosion.PlayOneShot(sound_big_explosion.clip);
@@ -938,8 +936,8 @@ public class carrier_control : MonoBehaviour
 		// kind_of_1
 		if(carrier_collision_check_scan == 1 && my_carrier_id != 1) {
 			if(Vector3.Distance (g_carrier_1.transform.position, transform.position) < 110f) {
-				Vector3 temp_xyz = g_carrier_1.transform.InverseTransformPoint (transform.position + transform.forward*70f);
-				if(temp_xyz.x < 8f && temp_xyz.x > -8f && collision_send_ena == 1) {
+				Vector3 bow_point_local = g_carrier_1.transform.InverseTransformPoint (transform.position + transform.forward*70f);
+				if(bow_point_local.x < 8f && bow_point_local.x > -8f && collision_send_ena == 1) {
 					// dec_HP
 					
 					sound_big_explosion.PlayOneShot(sound_big_explosion.clip);
@@ -964,8 +962,8 @@ public class carrier_control : MonoBehaviour
 		// kind_of_2
 		if(carrier_collision_check_scan == 2 && my_carrier_id != 2) {
 			if(Vector3.Distance (g_carrier_2.transform.position, transform.position) < 110f) {
-				Vector3 temp_xyz = g_carrier_2.transform.InverseTransformPoint (transform.position + transform.forward*70f);
-				if(temp_xyz.x < 8f && temp_xyz.x > -8f && collision_send_ena == 1) {
+				Vector3 bow_point_local = g_carrier_2.transform.InverseTransformPoint (transform.position + transform.forward*70f);
+				if(bow_point_local.x < 8f && bow_point_local.x > -8f && collision_send_ena == 1) {
 					// dec_HP
 					
 					sound_big_explosion.PlayOneShot(sound_big_explosion.clip);
@@ -990,8 +988,8 @@ public class carrier_control : MonoBehaviour
 		// kind_of_3
 		if(carrier_collision_check_scan == 3 && my_carrier_id != 3) {
 			if(Vector3.Distance (g_carrier_3.transform.position, transform.position) < 110f) {
-				Vector3 temp_xyz = g_carrier_3.transform.InverseTransformPoint (transform.position + transform.forward*70f);
-				if(temp_xyz.x < 8f && temp_xyz.x > -8f && collision_send_ena == 1) {
+				Vector3 bow_point_local = g_carrier_3.transform.InverseTransformPoint (transform.position + transform.forward*70f);
+				if(bow_point_local.x < 8f && bow_point_local.x > -8f && collision_send_ena == 1) {
 					// dec_HP
 					
 					sound_big_explosion.PlayOneShot(sound_big_explosion.clip);
@@ -1016,8 +1014,8 @@ public class carrier_control : MonoBehaviour
 		// kind_of_4
 		if(carrier_collision_check_scan == 4 && my_carrier_id != 4) {
 			if(Vector3.Distance (g_carrier_4.transform.position, transform.position) < 110f) {
-				Vector3 temp_xyz = g_carrier_4.transform.InverseTransformPoint (transform.position + transform.forward*70f);
-				if(temp_xyz.x < 8f && temp_xyz.x > -8f && collision_send_ena == 1) {
+				Vector3 bow_point_local = g_carrier_4.transform.InverseTransformPoint (transform.position + transform.forward*70f);
+				if(bow_point_local.x < 8f && bow_point_local.x > -8f && collision_send_ena == 1) {
 					// dec_HP
 					
 					sound_big_explosion.PlayOneShot(sound_big_explosion.clip);
@@ -1042,8 +1040,8 @@ public class carrier_control : MonoBehaviour
 		// kind_of_5
 		if(carrier_collision_check_scan == 5 && my_carrier_id != 5) {
 			if(Vector3.Distance (g_carrier_5.transform.position, transform.position) < 110f) {
-				Vector3 temp_xyz = g_carrier_5.transform.InverseTransformPoint (transform.position + transform.forward*70f);
-				if(temp_xyz.x < 8f && temp_xyz.x > -8f && collision_send_ena == 1) {
+				Vector3 bow_point_local = g_carrier_5.transform.InverseTransformPoint (transform.position + transform.forward*70f);
+				if(bow_point_local.x < 8f && bow_point_local.x > -8f && collision_send_ena == 1) {
 					// dec_HP
 					
 					sound_big_explosion.PlayOneShot(sound_big_explosion.clip);
@@ -1068,8 +1066,8 @@ public class carrier_control : MonoBehaviour
 		// kind_of_6
 		if(carrier_collision_check_scan == 6 && my_carrier_id != 6) {
 			if(Vector3.Distance (g_carrier_6.transform.position, transform.position) < 110f) {
-				Vector3 temp_xyz = g_carrier_6.transform.InverseTransformPoint (transform.position + transform.forward*70f);
-				if(temp_xyz.x < 8f && temp_xyz.x > -8f && collision_send_ena == 1) {
+				Vector3 bow_point_local = g_carrier_6.transform.InverseTransformPoint (transform.position + transform.forward*70f);
+				if(bow_point_local.x < 8f && bow_point_local.x > -8f && collision_send_ena == 1) {
 					// dec_HP
 					
 					sound_big_explosion.PlayOneShot(sound_big_explosion.clip);
@@ -1094,8 +1092,8 @@ public class carrier_control : MonoBehaviour
 		// kind_of_7
 		if(carrier_collision_check_scan == 7 && my_carrier_id != 7) {
 			if(Vector3.Distance (g_carrier_7.transform.position, transform.position) < 110f) {
-				Vector3 temp_xyz = g_carrier_7.transform.InverseTransformPoint (transform.position + transform.forward*70f);
-				if(temp_xyz.x < 8f && temp_xyz.x > -8f && collision_send_ena == 1) {
+				Vector3 bow_point_local = g_carrier_7.transform.InverseTransformPoint (transform.position + transform.forward*70f);
+				if(bow_point_local.x < 8f && bow_point_local.x > -8f && collision_send_ena == 1) {
 					// dec_HP
 					
 					sound_big_explosion.PlayOneShot(sound_big_explosion.clip);
@@ -1123,8 +1121,8 @@ public class carrier_control : MonoBehaviour
 		if(carrier_collision_check_scan == 8 && my_carrier_id != 10) {
 			if(g_player_battleship.transform.position.y > -4f) {
 				if(Vector3.Distance (g_player_battleship.transform.position, transform.position) < 110f) {
-					Vector3 temp_xyz = g_player_battleship.transform.InverseTransformPoint (transform.position + transform.forward*70f );
-					if(temp_xyz.x < 8f && temp_xyz.x > -8f && collision_send_ena == 1) {
+					Vector3 bow_point_local = g_player_battleship.transform.InverseTransformPoint (transform.position + transform.forward*70f );
+					if(bow_point_local.x < 8f && bow_point_local.x > -8f && collision_send_ena == 1) {
 						// dec_HP
 						
 						// play_sound only_once
@@ -1156,15 +1154,15 @@ public class carrier_control : MonoBehaviour
 			bonus_stage_game_collision = 0;
 			// Probes the point 60 units ahead of the bow, so grounding is caught before the hull
 			// itself reaches the shore.
-			float this_x = (transform.position + transform.forward*60f).x;
-			float this_z = (transform.position + transform.forward*60f).z;							
+			float probe_x = (transform.position + transform.forward*60f).x;
+			float probe_z = (transform.position + transform.forward*60f).z;							
 			// Maps the world point 60 units ahead to normalized terrain coordinates by shifting x
 			// by 2117 and z by 1455, then subtracts 50 so the result is height above that sea
 			// level. Example: world x = -2117 gives u = 0, the terrain's left edge. Any result
 			// above 1 counts as grounding.
-			float this_height = Terrain.activeTerrain.terrainData.GetInterpolatedHeight((this_x + Mathf.Abs(-2117f))/Terrain.activeTerrain.terrainData.size.x,(this_z + Mathf.Abs(-1455f))/Terrain.activeTerrain.terrainData.size.z ) - 50f; // _/__
+			float height_above_sea = Terrain.activeTerrain.terrainData.GetInterpolatedHeight((probe_x + Mathf.Abs(-2117f))/Terrain.activeTerrain.terrainData.size.x,(probe_z + Mathf.Abs(-1455f))/Terrain.activeTerrain.terrainData.size.z ) - 50f; // _/__
 			
-			if(this_height > 1f) {
+			if(height_above_sea > 1f) {
 				bonus_stage_game_collision = 1;
 				
 				// play_sound only_once
