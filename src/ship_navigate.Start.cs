@@ -58,14 +58,14 @@ public partial class ship_navigate : MonoBehaviour
         {
 
             //carrie game objects
-            g_carrier_0 = GameObject.Find("enemy_carrier_1"); ;
-            g_carrier_1 = GameObject.Find("enemy_carrier_2"); ;
-            g_carrier_2 = GameObject.Find("enemy_carrier_3"); ;
-            g_carrier_3 = GameObject.Find("enemy_carrier_4"); ;
-            g_carrier_4 = GameObject.Find("enemy_carrier_5"); ;
-            g_carrier_5 = GameObject.Find("enemy_carrier_6"); ;
-            g_carrier_6 = GameObject.Find("enemy_carrier_7"); ;
-            g_carrier_7 = GameObject.Find("enemy_carrier_8"); ;
+            g_carrier_0 = GameObject.Find("enemy_carrier_1");
+            g_carrier_1 = GameObject.Find("enemy_carrier_2");
+            g_carrier_2 = GameObject.Find("enemy_carrier_3");
+            g_carrier_3 = GameObject.Find("enemy_carrier_4");
+            g_carrier_4 = GameObject.Find("enemy_carrier_5");
+            g_carrier_5 = GameObject.Find("enemy_carrier_6");
+            g_carrier_6 = GameObject.Find("enemy_carrier_7");
+            g_carrier_7 = GameObject.Find("enemy_carrier_8");
 
 
             // UI Objects
@@ -726,14 +726,14 @@ public partial class ship_navigate : MonoBehaviour
                 else
                 {
                     //for submarine or final game
-                    int hoho = myship_this_battle_houdan_num % 3;
-                    houtou_1st_houdan_initial = (int)((myship_this_battle_houdan_num - hoho) / 3);
-                    houtou_2nd_houdan_initial = (int)((myship_this_battle_houdan_num - hoho) / 3);
-                    houtou_3rd_houdan_initial = (int)((myship_this_battle_houdan_num - hoho) / 3);
-                    if (hoho == 1) {
+                    int houdan_remainder = myship_this_battle_houdan_num % 3;
+                    houtou_1st_houdan_initial = (myship_this_battle_houdan_num - houdan_remainder) / 3;
+                    houtou_2nd_houdan_initial = (myship_this_battle_houdan_num - houdan_remainder) / 3;
+                    houtou_3rd_houdan_initial = (myship_this_battle_houdan_num - houdan_remainder) / 3;
+                    if (houdan_remainder == 1) {
                         houtou_3rd_houdan_initial++;
                     }
-                    else if (hoho == 2) {
+                    else if (houdan_remainder == 2) {
                         houtou_1st_houdan_initial++;
                         houtou_2nd_houdan_initial++;
                     }
@@ -754,14 +754,14 @@ public partial class ship_navigate : MonoBehaviour
                 else
                 {
                     //for submarine or final game
-                    int hoho = myship_this_battle_houdan_num % 3;
-                    houtou_1st_houdan_initial = (int)((myship_this_battle_houdan_num - hoho) / 3);
-                    houtou_2nd_houdan_initial = (int)((myship_this_battle_houdan_num - hoho) / 3);
-                    houtou_3rd_houdan_initial = (int)((myship_this_battle_houdan_num - hoho) / 3);
-                    if (hoho == 1) {
+                    int houdan_remainder = myship_this_battle_houdan_num % 3;
+                    houtou_1st_houdan_initial = (myship_this_battle_houdan_num - houdan_remainder) / 3;
+                    houtou_2nd_houdan_initial = (myship_this_battle_houdan_num - houdan_remainder) / 3;
+                    houtou_3rd_houdan_initial = (myship_this_battle_houdan_num - houdan_remainder) / 3;
+                    if (houdan_remainder == 1) {
                         houtou_3rd_houdan_initial++;
                     }
-                    else if (hoho == 2) {
+                    else if (houdan_remainder == 2) {
                         houtou_1st_houdan_initial++;
                         houtou_2nd_houdan_initial++;
                     }

@@ -640,10 +640,10 @@ public partial class ship_navigate : MonoBehaviour
             }
 
             if (bonus_stage_game < 19) {
-                float tmp_angle3 = my_fire_angle * 3.1415f / 180.0f;
+                float fire_angle_rad = my_fire_angle * 3.1415f / 180.0f;
                 // The aim point is placed from the world-frame bearing: x uses sin and z uses cos,
                 // which matches Unity's yaw with 0° along +z.
-                g_fire_target.transform.position = new Vector3 (my_fire_distance * Mathf.Sin (tmp_angle3), 0.0f, my_fire_distance * Mathf.Cos (tmp_angle3)) + transform.position;
+                g_fire_target.transform.position = new Vector3 (my_fire_distance * Mathf.Sin (fire_angle_rad), 0.0f, my_fire_distance * Mathf.Cos (fire_angle_rad)) + transform.position;
             } else {
                 // From stage 19 up, the aim point stays fixed 1000 ahead of the bow.
                 g_fire_target.transform.position = transform.position + transform.forward * 1000.0f;
@@ -1000,8 +1000,8 @@ public partial class ship_navigate : MonoBehaviour
             // From stage 20 up, the player's vertical stick controls depth. Dive speed is kept
             // within -2..3, and near-zero speed decays once the stick is released.
             if (bonus_stage_game >= 20) {
-                float tmp_vertical2 = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxisRaw ("Vertical");
-                dive_speed += 0.4f * tmp_vertical2 * Time.deltaTime;
+                float tmp_dive_joy_v = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxisRaw ("Vertical");
+                dive_speed += 0.4f * tmp_dive_joy_v * Time.deltaTime;
                 if (dive_speed > 3.0f) {
                     dive_speed = 3.0f;
                 }
@@ -1009,7 +1009,7 @@ public partial class ship_navigate : MonoBehaviour
                     dive_speed = -2.0f;
                 }
 
-                if (Mathf.Abs (tmp_vertical2) < 0.1f) {
+                if (Mathf.Abs (tmp_dive_joy_v) < 0.1f) {
                     if (Mathf.Abs (dive_speed) < 0.001f) {
                         dive_speed = 0.0f;
                     } else if (Mathf.Abs (dive_speed) < 0.1f) {
@@ -1051,9 +1051,9 @@ public partial class ship_navigate : MonoBehaviour
                     }
 
                 } else if (submarine_depth_mode == 1) {
-                    if (tmp_vertical2 > 0.01f) {
+                    if (tmp_dive_joy_v > 0.01f) {
                         submarine_depth_mode = 0;
-                    } else if (tmp_vertical2 < -0.01f) {
+                    } else if (tmp_dive_joy_v < -0.01f) {
                         submarine_depth_mode = 2;
                     } else {
                         submarine_depth_mode = 1;
@@ -1638,11 +1638,11 @@ public partial class ship_navigate : MonoBehaviour
             bonus_result_display_status = 1;
             int tmp_enemy_carrier_sink = 0;
             int tmp_enemy_carrier_big_damage = 0;
-            int tmp_enemy_carrier_total_number = 0;
+            int tmp_enemy_carrier_slight_damage = 0;
 
             int tmp_enemy_destroyer_sink = 0;
             int tmp_enemy_destroyer_big_damage = 0;
-            int tmp_enemy_destroyer_total_number = 0;
+            int tmp_enemy_destroyer_slight_damage = 0;
 
             // A target counts as sunk at 0 HP or less, as heavily damaged at 85 or less, and as
             // lightly hit above 85. Slots 0 and 5 are always counted, and the others only when
@@ -1651,7 +1651,7 @@ public partial class ship_navigate : MonoBehaviour
                 tmp_enemy_carrier_sink++;
                 carrier_hp_copy0 = 0.0f;
             } else if (carrier_hp_copy0 > 85.0f) {
-                tmp_enemy_carrier_total_number++;
+                tmp_enemy_carrier_slight_damage++;
             } else {
                 tmp_enemy_carrier_big_damage++;
             }
@@ -1660,7 +1660,7 @@ public partial class ship_navigate : MonoBehaviour
                     tmp_enemy_carrier_sink++;
                     carrier_hp_copy1 = 0.0f;
                 } else if (carrier_hp_copy1 > 85.0f) {
-                    tmp_enemy_carrier_total_number++;
+                    tmp_enemy_carrier_slight_damage++;
                 } else {
                     tmp_enemy_carrier_big_damage++;
                 }
@@ -1670,7 +1670,7 @@ public partial class ship_navigate : MonoBehaviour
                     tmp_enemy_carrier_sink++;
                     carrier_hp_copy2 = 0.0f;
                 } else if (carrier_hp_copy2 > 85.0f) {
-                    tmp_enemy_carrier_total_number++;
+                    tmp_enemy_carrier_slight_damage++;
                 } else {
                     tmp_enemy_carrier_big_damage++;
                 }
@@ -1680,7 +1680,7 @@ public partial class ship_navigate : MonoBehaviour
                     tmp_enemy_carrier_sink++;
                     carrier_hp_copy3 = 0.0f;
                 } else if (carrier_hp_copy3 > 85.0f) {
-                    tmp_enemy_carrier_total_number++;
+                    tmp_enemy_carrier_slight_damage++;
                 } else {
                     tmp_enemy_carrier_big_damage++;
                 }
@@ -1690,7 +1690,7 @@ public partial class ship_navigate : MonoBehaviour
                     tmp_enemy_carrier_sink++;
                     carrier_hp_copy4 = 0.0f;
                 } else if (carrier_hp_copy4 > 85.0f) {
-                    tmp_enemy_carrier_total_number++;
+                    tmp_enemy_carrier_slight_damage++;
                 } else {
                     tmp_enemy_carrier_big_damage++;
                 }
@@ -1700,7 +1700,7 @@ public partial class ship_navigate : MonoBehaviour
                 tmp_enemy_destroyer_sink++;
                 carrier_hp_copy5 = 0.0f;
             } else if (carrier_hp_copy5 > 85.0f) {
-                tmp_enemy_destroyer_total_number++;
+                tmp_enemy_destroyer_slight_damage++;
             } else {
                 tmp_enemy_destroyer_big_damage++;
             }
@@ -1711,7 +1711,7 @@ public partial class ship_navigate : MonoBehaviour
                     tmp_enemy_destroyer_sink++;
                     carrier_hp_copy6 = 0.0f;
                 } else if (carrier_hp_copy6 > 85.0f) {
-                    tmp_enemy_destroyer_total_number++;
+                    tmp_enemy_destroyer_slight_damage++;
                 } else {
                     tmp_enemy_destroyer_big_damage++;
                 }
@@ -1721,7 +1721,7 @@ public partial class ship_navigate : MonoBehaviour
                     tmp_enemy_destroyer_sink++;
                     carrier_hp_copy7 = 0.0f;
                 } else if (carrier_hp_copy7 > 85.0f) {
-                    tmp_enemy_destroyer_total_number++;
+                    tmp_enemy_destroyer_slight_damage++;
                 } else {
                     tmp_enemy_destroyer_big_damage++;
                 }
@@ -1731,15 +1731,12 @@ public partial class ship_navigate : MonoBehaviour
             + " : " + tmp_enemy_destroyer_sink.ToString () + " " + tmp_enemy_destroyer_big_damage.ToString () 
                 + " bonus_stage = " + game_manager.gamegod_bonus_stage.ToString());
             string tmp_string;
-            string tmp_kekka_text;
             if (game_manager.gamegod_bonus_stage == 20) {
                 if (game_manager.gamegod_systemlanguage == 0) {
                     tmp_string = "Enemy Fleet: Aircraft Carrier:1, Destroyer:1 \n";
-                    tmp_kekka_text = tmp_string;
-                    tmp_string = tmp_kekka_text + " - Aircraft Carrier Sink: " + tmp_enemy_carrier_sink.ToString ()
+                    tmp_string = tmp_string + " - Aircraft Carrier Sink: " + tmp_enemy_carrier_sink.ToString ()
                     + " Big Damage: " + tmp_enemy_carrier_big_damage.ToString () + "\n";
-                    tmp_kekka_text = tmp_string;
-                    tmp_string = tmp_kekka_text + " - Destroyer        Sink: " + tmp_enemy_destroyer_sink.ToString ()
+                    tmp_string = tmp_string + " - Destroyer        Sink: " + tmp_enemy_destroyer_sink.ToString ()
                     + " Big Damage: " + tmp_enemy_destroyer_big_damage.ToString () + "\n\n";
                     // Perfect needs every carrier sunk plus the destroyer requirement. A win needs
                     // enough carriers sunk. Both also need this ship afloat.
@@ -1763,11 +1760,9 @@ public partial class ship_navigate : MonoBehaviour
                     }
                 } else {
                     tmp_string = "敵艦隊構成: 航空母艦:1, 駆逐艦:1 \n";
-                    tmp_kekka_text = tmp_string;
-                    tmp_string = tmp_kekka_text + " - 航空母艦損害：沈没: " + tmp_enemy_carrier_sink.ToString ()
+                    tmp_string = tmp_string + " - 航空母艦損害：沈没: " + tmp_enemy_carrier_sink.ToString ()
                     + " 大破: " + tmp_enemy_carrier_big_damage.ToString () + "\n";
-                    tmp_kekka_text = tmp_string;
-                    tmp_string = tmp_kekka_text + " - 駆逐艦損害　：沈没: " + tmp_enemy_destroyer_sink.ToString ()
+                    tmp_string = tmp_string + " - 駆逐艦損害　：沈没: " + tmp_enemy_destroyer_sink.ToString ()
                     + " 大破: " + tmp_enemy_destroyer_big_damage.ToString () + "\n\n";
                     if (ship_HP > 0.0f && tmp_enemy_carrier_sink == 1 && tmp_enemy_destroyer_sink == 1) {
                         tmp_string += "あなたの完全勝利です!!";
@@ -1791,11 +1786,9 @@ public partial class ship_navigate : MonoBehaviour
             } else if (game_manager.gamegod_bonus_stage == 21) {
                 if (game_manager.gamegod_systemlanguage == 0) {
                     tmp_string = "Enemy Fleet: Aircraft Carrier:2, Battleship:1, Destroyer:2 \n";
-                    tmp_kekka_text = tmp_string;
-                    tmp_string = tmp_kekka_text + " - Carrier/Battleship Sink: " + tmp_enemy_carrier_sink.ToString ()
+                    tmp_string = tmp_string + " - Carrier/Battleship Sink: " + tmp_enemy_carrier_sink.ToString ()
                     + " Big Damage: " + tmp_enemy_carrier_big_damage.ToString () + "\n";
-                    tmp_kekka_text = tmp_string;
-                    tmp_string = tmp_kekka_text + " - Destroyer          Sink: " + tmp_enemy_destroyer_sink.ToString ()
+                    tmp_string = tmp_string + " - Destroyer          Sink: " + tmp_enemy_destroyer_sink.ToString ()
                     + " Big Damage: " + tmp_enemy_destroyer_big_damage.ToString () + "\n\n";
                     if (ship_HP > 0.0f && tmp_enemy_carrier_sink == 3 && tmp_enemy_destroyer_sink >= 1) {
                         tmp_string += "YOUR PERFECT VICTORY!!";
@@ -1817,11 +1810,9 @@ public partial class ship_navigate : MonoBehaviour
                     }
                 } else {
                     tmp_string = "敵艦隊構成: 航空母艦:2, 戦艦:1, 駆逐艦:2 \n";
-                    tmp_kekka_text = tmp_string;
-                    tmp_string = tmp_kekka_text + " - 空母/戦艦損害：沈没: " + tmp_enemy_carrier_sink.ToString ()
+                    tmp_string = tmp_string + " - 空母/戦艦損害：沈没: " + tmp_enemy_carrier_sink.ToString ()
                     + " 大破: " + tmp_enemy_carrier_big_damage.ToString () + "\n";
-                    tmp_kekka_text = tmp_string;
-                    tmp_string = tmp_kekka_text + " - 駆逐艦損害 　：沈没: " + tmp_enemy_destroyer_sink.ToString ()
+                    tmp_string = tmp_string + " - 駆逐艦損害 　：沈没: " + tmp_enemy_destroyer_sink.ToString ()
                     + " 大破: " + tmp_enemy_destroyer_big_damage.ToString () + "\n\n";
                     if (ship_HP > 0.0f && tmp_enemy_carrier_sink == 3 && tmp_enemy_destroyer_sink >= 1) {
                         tmp_string += "あなたの完全勝利です!!";
@@ -1846,11 +1837,9 @@ public partial class ship_navigate : MonoBehaviour
             } else {
                 if (game_manager.gamegod_systemlanguage == 0) {
                     tmp_string = "Enemy Fleet: Aircraft Carrier:3, Battleship:2, Destroyer:3 \n";
-                    tmp_kekka_text = tmp_string;
-                    tmp_string = tmp_kekka_text + " - Carrier/Battleship Sink: " + tmp_enemy_carrier_sink.ToString ()
+                    tmp_string = tmp_string + " - Carrier/Battleship Sink: " + tmp_enemy_carrier_sink.ToString ()
                     + " Big Damage: " + tmp_enemy_carrier_big_damage.ToString () + "\n";
-                    tmp_kekka_text = tmp_string;
-                    tmp_string = tmp_kekka_text + " - Destroyer          Sink: " + tmp_enemy_destroyer_sink.ToString ()
+                    tmp_string = tmp_string + " - Destroyer          Sink: " + tmp_enemy_destroyer_sink.ToString ()
                     + " Big Damage: " + tmp_enemy_destroyer_big_damage.ToString () + "\n\n";
                     if (ship_HP > 0.0f && tmp_enemy_carrier_sink == 5 && tmp_enemy_destroyer_sink >= 1) {
                         tmp_string += "YOUR PERFECT VICTORY!!";
@@ -1872,11 +1861,9 @@ public partial class ship_navigate : MonoBehaviour
                     }
                 } else {
                     tmp_string = "敵艦隊構成: 航空母艦:3, 戦艦:2, 駆逐艦:3 \n";
-                    tmp_kekka_text = tmp_string;
-                    tmp_string = tmp_kekka_text + " - 空母/戦艦損害：沈没: " + tmp_enemy_carrier_sink.ToString ()
+                    tmp_string = tmp_string + " - 空母/戦艦損害：沈没: " + tmp_enemy_carrier_sink.ToString ()
                     + " 大破: " + tmp_enemy_carrier_big_damage.ToString () + "\n";
-                    tmp_kekka_text = tmp_string;
-                    tmp_string = tmp_kekka_text + " - 駆逐艦損害 　：沈没: " + tmp_enemy_destroyer_sink.ToString ()
+                    tmp_string = tmp_string + " - 駆逐艦損害 　：沈没: " + tmp_enemy_destroyer_sink.ToString ()
                     + " 大破: " + tmp_enemy_destroyer_big_damage.ToString () + "\n\n";
                     if (ship_HP > 0.0f && tmp_enemy_carrier_sink == 5 && tmp_enemy_destroyer_sink >= 1) {
                         tmp_string += "あなたの完全勝利です!!";
@@ -2024,11 +2011,9 @@ public partial class ship_navigate : MonoBehaviour
 
                 //強硬偵察機のアイコンを表示する
                 float tmp_target_distance = Vector3.Distance (g_enemy_battleship.transform.position, g_fire_target.transform.position);
-                Quaternion sprite_quaternion = Quaternion.LookRotation (g_enemy_battleship.transform.position - g_fire_target.transform.position);
-                Quaternion sprite_yamato_quaternion = Quaternion.LookRotation (g_fire_target.transform.position - transform.position);
                 float sprite_enemy_angle = g_enemy_battleship.transform.rotation.eulerAngles.y;
-                sprite_yamato_angle = sprite_yamato_quaternion.eulerAngles.y;
-                target_to_enemy_angle = sprite_quaternion.eulerAngles.y;
+                sprite_yamato_angle = Quaternion.LookRotation (g_fire_target.transform.position - transform.position).eulerAngles.y;
+                target_to_enemy_angle = Quaternion.LookRotation (g_enemy_battleship.transform.position - g_fire_target.transform.position).eulerAngles.y;
 
                 float tmp_x = tmp_target_distance * Mathf.Sin ((target_to_enemy_angle - sprite_yamato_angle) * 3.1415f / 180.0f);
                 float tmp_z = tmp_target_distance * Mathf.Cos ((target_to_enemy_angle - sprite_yamato_angle) * 3.1415f / 180.0f);
