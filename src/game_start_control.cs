@@ -1198,8 +1198,8 @@ public class game_start_control : MonoBehaviour {
 								                + game_manager.gamegod_lose_num.ToString() 
 								+ " \nTotal Battles = " + game_manager.gamegod_game_num.ToString() 
 								+ " \nWin Point     = " + game_manager.gamegod_win_point.ToString()
-								+ " \nAvg.Win Point = " + ((float)game_manager.gamegod_win_point/(float)game_manager.gamegod_game_num).ToString("F1")
-								+ " \nAvg.Level     = " + (1.0f + (float)game_manager.gamegod_accumlated_my_level/(float)game_manager.gamegod_game_num).ToString("F2");
+								+ " \nAvg.Win Point = " + ((float)game_manager.gamegod_win_point/game_manager.gamegod_game_num).ToString("F1")
+								+ " \nAvg.Level     = " + (1.0f + (float)game_manager.gamegod_accumlated_my_level/game_manager.gamegod_game_num).ToString("F2");
 			   if(game_manager.gamegod_game_num >= 5){
 				ui_text_current_mydata.text += "\nRecent 5 BP Avg = " + recent_5.ToString("F2");
 			   }
@@ -1742,8 +1742,8 @@ public class game_start_control : MonoBehaviour {
 								                + game_manager.gamegod_lose_num.ToString() 
 								+ " \nTotal Battles = " + game_manager.gamegod_game_num.ToString() 
 								+ " \nWin Point     = " + game_manager.gamegod_win_point.ToString()
-								+ " \nAvg.Win Point = " + ((float)game_manager.gamegod_win_point/(float)game_manager.gamegod_game_num).ToString("F1")
-								+ " \nAvg.Level     = " + (1.0f + (float)game_manager.gamegod_accumlated_my_level/(float)game_manager.gamegod_game_num).ToString("F2");
+								+ " \nAvg.Win Point = " + ((float)game_manager.gamegod_win_point/game_manager.gamegod_game_num).ToString("F1")
+								+ " \nAvg.Level     = " + (1.0f + (float)game_manager.gamegod_accumlated_my_level/game_manager.gamegod_game_num).ToString("F2");
 		
 		ui_text_current_mydata2.text = "Wins         = " + game_manager.gamegod_win_num.ToString()
 								+ " \nWins on Sink = " + game_manager.gamegod_kowin_num.ToString()

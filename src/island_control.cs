@@ -16,7 +16,7 @@ public class island_control : MonoBehaviour {
 
         transform.position = new Vector3(
             Camera.main.transform.position.x,
-            (float)(-600f),
+            -600f,
             Camera.main.transform.position.z + (9000f)
             );
     }

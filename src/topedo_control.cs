@@ -140,7 +140,7 @@ public class topedo_control : MonoBehaviour {
 				GameObject water_trail = (GameObject)Instantiate(prefab_water_trail,transform.position,transform.rotation);
 				//親子関係を結ぶ
 				water_trail.transform.parent = this.transform;
-				water_trail.transform.localPosition = new Vector3(0,5.5f,-0);
+				water_trail.transform.localPosition = new Vector3(0,5.5f,0);
 			}	////  if
 
 			//エンジンを動かす
