@@ -1,4 +1,4 @@
-// The battle scenes "main v0 r0" and "bonus_battle_1": the same objects in both (see shared DESIGN.md).
+// The battle scenes "main v0 r0" and "bonus_battle_1": the same objects in both.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

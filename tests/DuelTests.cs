@@ -259,7 +259,6 @@ public class DuelTests {
 		game.Do("wait 2.8");
 		Assert.Equal(3, cam.camera_mode);
 		Vector3 from = view.position;
-		float y;
 		game.Do("wait 1");
 		Assert.InRange(Vector3.Distance(from, view.position), 95f, 105f);
 		Assert.True(view.position.y > from.y && Vector3.Distance(view.position, cam.initial_fire_target_position) < Vector3.Distance(from, cam.initial_fire_target_position) - 90f);
@@ -273,7 +272,7 @@ public class DuelTests {
 		Assert.InRange(Camera.main.fieldOfView, 10f, 20f);
 		game.Do("wait 5");
 		Assert.Equal(2, cam.camera_mode);
-		game.Do("press Main\u0020Camera OnZoomButton");
+		game.Do("press Main Camera OnZoomButton");
 		Vector3 map = GameObject.Find("Camera_map").transform.position;  // the map camera's place, 5000 up
 		Assert.True(map.x == 2000f && map.y == 4900f && map.z == 2000f);
 	}
